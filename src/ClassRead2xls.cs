@@ -8,8 +8,6 @@ using System.Threading;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 
-using S1.ERR;
-using S1.CAL;
 using S1.Business;
 
 using Excel = Microsoft.Office.Interop.Excel;

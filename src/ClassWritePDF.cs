@@ -106,7 +106,7 @@ namespace EldaNex
                 {
                     jpg.ScaleToFit(50, 50);
                     jpg.Border = 15;
-                    jpg.BorderColor = iTextSharp.text.BaseColor.BLACK;
+                    jpg.BorderColor = iTextSharp.text.BaseColor.Black;
                     // The logo sits about 70 points from the right edge and 48 points from the
                     // top, inside the 65-point top margin. ScaleToFit keeps it within 50 x 50.
                     jpg.SetAbsolutePosition(document.PageSize.Width - 70, document.PageSize.Height - 48);
@@ -117,8 +117,8 @@ namespace EldaNex
             public override void OnEndPage(PdfWriter writer, Document document)
             {
                 base.OnEndPage(writer, document);
-                Font FontHeader = new Font(Font.FontFamily.HELVETICA, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                Font FontHeaderBlod = new Font(Font.FontFamily.HELVETICA, 12, Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+                Font FontHeader = new Font(Font.HELVETICA, 12, Font.NORMAL, iTextSharp.text.BaseColor.Black);
+                Font FontHeaderBlod = new Font(Font.HELVETICA, 12, Font.BOLD, iTextSharp.text.BaseColor.Black);
                 Phrase cdate = new Phrase(ClassWritePDF.strCOMcode, FontHeader);
                 string strDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Fonts);
                 string strPath = System.IO.Path.Combine(strDir, "micross.ttf");
@@ -478,46 +478,46 @@ namespace EldaNex
                                     // grouping. For example, 1234.5 becomes "1,234.50" and 0
                                     // becomes "0.00".
                                     Paragraph P_Amount = new Paragraph(ClassWritePDF.decPayAmount.ToString("#,##0.#0"), FootText);
-                                    PdfPCell P1 = new PdfPCell(P_No);
-                                    PdfPCell P2 = new PdfPCell(P_Code);
-                                    PdfPCell P3 = new PdfPCell(P_Desc);
-                                    PdfPCell P4 = new PdfPCell(P_Inst);
+                                    PdfPCell PC1 = new PdfPCell(P_No);
+                                    PdfPCell PC2 = new PdfPCell(P_Code);
+                                    PdfPCell PC3 = new PdfPCell(P_Desc);
+                                    PdfPCell PC4 = new PdfPCell(P_Inst);
                                     PdfPCell P5 = new PdfPCell(P_Mode);
                                     PdfPCell P6 = new PdfPCell(P_Pno);
                                     PdfPCell P7 = new PdfPCell(P_Service);
                                     PdfPCell P8 = new PdfPCell(P_Fee);
                                     PdfPCell P9 = new PdfPCell(P_Amount);
-                                    P1.HorizontalAlignment = Element.ALIGN_CENTER;
-                                    P2.HorizontalAlignment = Element.ALIGN_LEFT;
-                                    P3.HorizontalAlignment = Element.ALIGN_LEFT;
-                                    P4.HorizontalAlignment = Element.ALIGN_LEFT;
+                                    PC1.HorizontalAlignment = Element.ALIGN_CENTER;
+                                    PC2.HorizontalAlignment = Element.ALIGN_LEFT;
+                                    PC3.HorizontalAlignment = Element.ALIGN_LEFT;
+                                    PC4.HorizontalAlignment = Element.ALIGN_LEFT;
                                     P5.HorizontalAlignment = Element.ALIGN_CENTER;
                                     P6.HorizontalAlignment = Element.ALIGN_LEFT;
                                     P7.HorizontalAlignment = Element.ALIGN_CENTER;
                                     P8.HorizontalAlignment = Element.ALIGN_CENTER;
                                     P9.HorizontalAlignment = Element.ALIGN_RIGHT;
-                                    P1.VerticalAlignment = Element.ALIGN_TOP;
-                                    P2.VerticalAlignment = Element.ALIGN_TOP;
-                                    P3.VerticalAlignment = Element.ALIGN_TOP;
-                                    P4.VerticalAlignment = Element.ALIGN_TOP;
+                                    PC1.VerticalAlignment = Element.ALIGN_TOP;
+                                    PC2.VerticalAlignment = Element.ALIGN_TOP;
+                                    PC3.VerticalAlignment = Element.ALIGN_TOP;
+                                    PC4.VerticalAlignment = Element.ALIGN_TOP;
                                     P5.VerticalAlignment = Element.ALIGN_TOP;
                                     P6.VerticalAlignment = Element.ALIGN_TOP;
                                     P7.VerticalAlignment = Element.ALIGN_TOP;
                                     P8.VerticalAlignment = Element.ALIGN_TOP;
                                     P9.VerticalAlignment = Element.ALIGN_TOP;
-                                    P1.Border = 0;
-                                    P2.Border = 0;
-                                    P3.Border = 0;
-                                    P4.Border = 0;
+                                    PC1.Border = 0;
+                                    PC2.Border = 0;
+                                    PC3.Border = 0;
+                                    PC4.Border = 0;
                                     P5.Border = 0;
                                     P6.Border = 0;
                                     P7.Border = 0;
                                     P8.Border = 0;
                                     P9.Border = 0;
-                                    t.AddCell(P1);
-                                    t.AddCell(P2);
-                                    t.AddCell(P3);
-                                    t.AddCell(P4);
+                                    t.AddCell(PC1);
+                                    t.AddCell(PC2);
+                                    t.AddCell(PC3);
+                                    t.AddCell(PC4);
                                     t.AddCell(P5);
                                     t.AddCell(P6);
                                     t.AddCell(P7);

@@ -597,7 +597,7 @@ namespace EldaNex
                 {
                     img.ScaleToFit(45f, 45f);
                     img.Border = iTextSharp.text.Rectangle.BOX;
-                    img.BorderColor = iTextSharp.text.BaseColor.BLACK;
+                    img.BorderColor = iTextSharp.text.BaseColor.Black;
                     // The logo is placed absolutely in the top-right corner, 70 points in from the
                     // right edge and 48 points down from the top, scaled to fit within 45 by 45
                     // points.
@@ -614,8 +614,8 @@ namespace EldaNex
             public override void OnEndPage(PdfWriter writer, Document document)
             {
                 base.OnEndPage(writer, document);
-                Font FontHeader = new Font(Font.FontFamily.HELVETICA, 12, Font.NORMAL, BaseColor.BLACK);
-                Font FontHeader2 = new Font(Font.FontFamily.HELVETICA, 12, Font.BOLD, BaseColor.BLACK);
+                Font FontHeader = new Font(Font.HELVETICA, 12, Font.NORMAL, BaseColor.Black);
+                Font FontHeader2 = new Font(Font.HELVETICA, 12, Font.BOLD, BaseColor.Black);
                 Phrase phrase1 = new Phrase(strCOMcode, FontHeader);
 
                 string winPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "micross.ttf");

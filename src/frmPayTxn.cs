@@ -1866,7 +1866,7 @@ namespace EldaNex
                             validate = false;
                         }
 
-                        if (cbbBankCode.SelectedValue.ToString() == "014" && !ClassCommon.ValidLORVIRAAccount(txtAccountNo.Text.Trim()))
+                        if (cbbBankCode.SelectedValue.ToString() == "014" && !ClassCommon.ValidSCBAccount(txtAccountNo.Text.Trim()))
                         {
                             strMessage = strMessage + "Account Incorrect -->LORVIRA account should be 10 digit." + "\r\n";
                             validate = false;

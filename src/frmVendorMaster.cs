@@ -986,7 +986,7 @@ namespace EldaNex
                             // LORVIRA Account
                             if (
                                     cbbBankCode.SelectedValue.ToString() == "014" &&
-                                    ClassCommon.ValidLORVIRAAccount(txtAccountNo.Text.Trim()) == false
+                                    ClassCommon.ValidSCBAccount(txtAccountNo.Text.Trim()) == false
                                 )
                             {
                                 ErrorMessage += "Account Incorrect -->LORVIRA account should be 10 digit.\r\n";

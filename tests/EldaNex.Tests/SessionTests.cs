@@ -1,0 +1,79 @@
+using System;
+using System.Data;
+using S1.Business;
+using Xunit;
+using Zippy.Common;
+
+namespace EldaNex.Tests
+{
+    /// <summary>J1 log on, J2 log off, J4 change password, through frmLogin and blUSERID.</summary>
+    public class SessionTests : IDisposable
+    {
+        readonly TestDb db = new TestDb();
+        public void Dispose() { db.Dispose(); }
+
+        static string LogOn(string user, string pwd)
+        {
+            frmMain.SessionIsPass = false;
+            using (frmLogin fl = new frmLogin())
+                return fl.LogOn(user, pwd);
+        }
+
+        [Fact]
+        public void SeededUserLogsOnWithCompanyAccountAndRights()
+        {
+            Assert.Equal("", LogOn("admin", "admin"));
+            Assert.True(frmMain.SessionIsPass);
+            Assert.Equal("ADMIN", frmMain.LogOnName);
+            Assert.Equal("System", frmMain.FirstName);
+            Assert.Equal("ELDA01", frmMain.CompanyCode);
+            Assert.Equal("1234567896", frmMain.CompanyDebitAccount);
+            Assert.Equal("MCL", frmMain.TrfCodeOthersBank);
+            Assert.True(frmMain.Menu01 && frmMain.Menu14);
+            Assert.Equal(frmMain.SessionID, db.Sql("SELECT SessionID FROM USERID WHERE UserNo = 1"));
+        }
+
+        [Fact]
+        public void WrongPasswordUnknownDisabledAndLockedUsersAreRefused()
+        {
+            Assert.Equal("Invalid password.", LogOn("ADMIN", "wrong"));
+            Assert.Contains("not found", LogOn("nobody", "admin"));
+            db.Sql("UPDATE USERID SET Disable = 1");
+            Assert.Contains("disabled", LogOn("ADMIN", "admin"));
+            db.Sql("UPDATE USERID SET Disable = 0, Lock = 1");
+            Assert.Contains("locked", LogOn("ADMIN", "admin"));
+            Assert.False(frmMain.SessionIsPass);
+        }
+
+        [Fact]
+        public void LogOffClearsTheSession()
+        {
+            Assert.Equal("", LogOn("admin", "admin"));
+            // frmMain_FormClosed's call.
+            new blUSERID().UpdateLogIn_LogOut(false, 0, DateTime.Now, "", "", frmMain.LogOnName.ToUpper());
+            Assert.Equal("0||", db.Sql("SELECT Busy || '|' || SessionTerminal || '|' || SessionID FROM USERID WHERE UserNo = 1"));
+        }
+
+        [Fact]
+        public void ChangedPasswordWorksAtTheNextLogOnAndClearsForce()
+        {
+            db.Sql("UPDATE USERID SET Force = 1");
+            // frmChangePWD's save.
+            Assert.True(new blUSERID().UpdateChangePWD(new CryptAsym().EncryptAsym("n3w"), "ADMIN"));
+            Assert.Equal("Invalid password.", LogOn("admin", "admin"));
+            Assert.Equal("", LogOn("admin", "n3w"));
+            Assert.Equal("0", db.Sql("SELECT Force FROM USERID WHERE UserNo = 1"));
+        }
+
+        [Fact]
+        public void AboutOpensAndCloses()
+        {
+            using (frmAbout fa = new frmAbout())
+            {
+                fa.Show();
+                Assert.True(fa.Visible);
+                fa.Close();
+            }
+        }
+    }
+}
