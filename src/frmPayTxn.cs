@@ -1777,9 +1777,9 @@ namespace EldaNex
                 {
                     Convert.ToBoolean(drCOMACCOUNT["WhtPresent"]);
                 }
-                if (drCOMACCOUNT["TrfCodeLorviraAccout"] != System.DBNull.Value)
+                if (drCOMACCOUNT["TrfCodeScbAccout"] != System.DBNull.Value)
                 {
-                    drCOMACCOUNT["TrfCodeLorviraAccout"].ToString();
+                    drCOMACCOUNT["TrfCodeScbAccout"].ToString();
                 }
                 if (drCOMACCOUNT["TrfCodeOthersBank"] != System.DBNull.Value)
                 {
