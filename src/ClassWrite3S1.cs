@@ -307,20 +307,20 @@ namespace EldaNex
                     numeratorROW = 0;
                     denominatorROW = 0;
 
-                    // Each source path is split into folder, base name and last extension. For
-                    // example, "a.b.txt" gives name "a.b" and extension "txt".
+                    // Each source path (\ or / separated) is split into folder, base name and
+                    // last extension. For example, "a.b.txt" gives name "a.b" and extension "txt".
                     foreach (string SourceFile_Dest in SourceFile)
                     {
                         int intCountPath = 0;
                         int intCountBase = 0;
-                        string[] words = SourceFile_Dest.Split('\\');
+                        string[] words = SourceFile_Dest.Split('\\', '/');
                         foreach (string words_loop in words)
                         {
                             intCountPath += 1;
                             
                             if (intCountPath != (words.Length))
                             {
-                                if (strPathName == "")
+                                if (intCountPath == 1)
                                 {
                                     strPathName = words_loop;
                                 }

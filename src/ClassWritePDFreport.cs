@@ -495,12 +495,13 @@ namespace EldaNex
                     document.Add(table);
                 }
                 // The document is closed before the writer and the stream so the file is complete.
-                // Only then is it opened with its associated program through Process.Start.
+                // Only then is it opened with its associated program, through xdg-open: Mono's
+                // Process.Start of a document path fails with "Access denied" on Linux.
                 document.Close();
                 pdfwriter.Close();
                 fs.Close();
 
-                System.Diagnostics.Process.Start(PDFpath);
+                System.Diagnostics.Process.Start("xdg-open", "\"" + PDFpath + "\"");
             }
             catch (Exception ex)
             {
