@@ -1757,6 +1757,8 @@ namespace EldaNex
                                                             dsSource.Tables["WHT"].Rows.Add(dr2);
                                                             WHTRunNo = CustRef;
                                                         }
+                                                        // The item count goes with the lines (grid, S1 003 record, export check).
+                                                        WhtTotal = dsSource.Tables["WHT"].Select("[TxnNo] = " + BatchNoSub).Length;
                                                     }
                                                 }
                                                 break;

@@ -98,7 +98,7 @@ namespace EldaNex
                 {
                     try
                     {
-                        jpg = iTextSharp.text.Image.GetInstance(".\\LORVIRA.jpg");
+                        jpg = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(".\\LORVIRA.jpg"));
                     }
                     catch { jpg = null; }
                 }

@@ -589,7 +589,7 @@ namespace EldaNex
                 {
                     try
                     {
-                        img = iTextSharp.text.Image.GetInstance(@".\SCB.jpg");
+                        img = iTextSharp.text.Image.GetInstance(System.IO.File.ReadAllBytes(@".\SCB.jpg"));
                     }
                     catch { img = null; }
                 }
