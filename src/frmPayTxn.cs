@@ -710,6 +710,9 @@ namespace EldaNex
                 strWHTRunNo = frmPayWht.WHTRunNo;
                 strWHTSeqNo = frmPayWht.WHTSeqNo;
                 decWhtTotalAmount = frmPayWht.decWhtAmount;
+                // The line counts go with the amounts: the S1 003 record carries them and the
+                // export refuses a WHT amount without lines.
+                intWhtTotal = dtWHT.Select("Action <> 'DEL'").Length;
                 txtWht.Text = decWhtTotalAmount.ToString("#,##0.#0"); ;
             }
         }
@@ -728,6 +731,8 @@ namespace EldaNex
                 dtINV.Clear();
                 // dtINV is replaced in the same way, by the "INV" table held in dsSource.
                 dtINV = frmPayInv.dsSource.Tables["INV"];
+                intInvTotal = dtINV.Select("Action <> 'DEL'").Length;
+                decInvTotalAmount = intInvTotal == 0 ? 0 : Convert.ToDecimal(dtINV.Compute("SUM(InvAmount)", "Action <> 'DEL'"));
             }
         }
 
