@@ -1,27 +1,15 @@
-// Stand-in for the one System.Runtime.InteropServices.Marshal call that ClassRead2xls makes
-// unqualified: Marshal.ReleaseComObject(x), on the Excel objects once a sheet has been read.
-// ClassRead2xls is in namespace EldaNex, and a type of the enclosing namespace is found before a
-// type imported with `using System.Runtime.InteropServices;`, so its calls come here without
-// the file being changed. Every other file in src/ names the framework type in full.
-//
-// The Excel objects are now plain objects of the Excel stand-in (stubs/ExcelInterop.cs). Mono's
-// Marshal.ReleaseComObject throws ArgumentException for a non-COM object, which ended the read in
-// its catch with bolDone = false after every row had been read.
+// Stand-in for the one Marshal call ClassRead2xls makes unqualified: ReleaseComObject(x) on the
+// Excel objects after a sheet is read. A type of the enclosing namespace EldaNex is found before
+// System.Runtime.InteropServices.Marshal, so the file needs no change. The Excel objects are now
+// plain objects of the stand-in, on which Mono's ReleaseComObject throws (the read would end in
+// its catch with bolDone = false after every row was read); there is nothing to release.
 
 namespace EldaNex
 {
     internal static class Marshal
     {
-        /// <summary>
-        /// Hands a real COM object on to the framework's ReleaseComObject and returns its count.
-        /// Any other object, or null, has nothing to release and gives 0.
-        /// </summary>
         public static int ReleaseComObject(object o)
         {
-            if (o != null && System.Runtime.InteropServices.Marshal.IsComObject(o))
-            {
-                return System.Runtime.InteropServices.Marshal.ReleaseComObject(o);
-            }
             return 0;
         }
     }
