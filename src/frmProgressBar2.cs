@@ -363,12 +363,12 @@ namespace EldaNex
         }
 
         /// <summary>
-        /// Disposing also closes the form. While a job runs, this button stays disabled unless the
-        /// job enables it again.
+        /// Closes the dialog; a Dispose here left the windows behind it disabled under Mono. While a
+        /// job runs, this button stays disabled unless the job enables it again.
         /// </summary>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         private void ResizeForm()
