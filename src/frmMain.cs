@@ -773,7 +773,9 @@ namespace EldaNex
 
 		private void menuExit_Click(object sender, System.EventArgs e)
 		{
-			Application.Exit();
+			// Closing the main window ends the program and raises FormClosed, which logs the
+			// session out; Mono's Application.Exit does not raise FormClosed.
+			this.Close();
 		}
 
 		private void menuChangePWD_Click(object sender, System.EventArgs e)
