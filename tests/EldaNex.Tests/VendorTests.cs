@@ -223,12 +223,12 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void CsvXlsxXlsmAndXlsImportsEndInTheVendorGrid()
+        public void CsvXlsxXlsmAndXlsImportsEndInTheVendorGridAndAWrongCsvReadsNothing()
         {
+            bool saved;
             foreach (string ext in new[] { ".csv", ".xlsx", ".xlsm", ".xls" })
             {
-                string prefix = ext.Substring(1).ToUpper();
-                Assert.Equal("SAVE|Close|True", Import(VendorFile(ext, prefix), "ELDA01", "", out bool saved));
+                Assert.Equal("SAVE|Close|True", Import(VendorFile(ext, ext.Substring(1).ToUpper()), "ELDA01", "", out saved));
                 Assert.True(saved);
             }
             DataTable grid = CompanyGrid();
@@ -236,15 +236,13 @@ namespace EldaNex.Tests
             Assert.Equal("1 Road, Bangkok|EN 1|3105550001", db.Sql("SELECT PNaddress1 || '|' || PNname_en || '|' || PNtax FROM PARTNER WHERE PNcode = 'CSV1'"));
             Assert.Equal("E|014|1234567896|3105550001", db.Sql("SELECT PNpay_type || '|' || PNbank || '|' || PNacc || '|' || PNtax FROM PARTNER WHERE PNcode = 'XLSM1'"));
             Assert.Equal("3105550001|1 Road", db.Sql("SELECT PNtax || '|' || PNaddress1 FROM PARTNER WHERE PNcode = 'XLS2'"));
-        }
 
-        [Fact]
-        public void CsvWithTheWrongFieldCountReadsNothingAndOffersOnlyClose()
-        {
+            // A CSV whose lines are not 24 fields reads nothing and offers only Close.
             string file = Path.Combine(db.Folder, "short.csv");
             File.WriteAllText(file, "a,b,c,d,e\r\n1,2,3,V9,5\r\n");
-            Assert.Equal("|Close|False", Import(file, "ELDA01", "", out bool saved));
-            Assert.Equal("0", db.Sql("SELECT count(*) FROM PARTNER"));
+            Assert.Equal("|Close|False", Import(file, "ELDA01", "", out saved));
+            Assert.False(saved);
+            Assert.Equal("8", db.Sql("SELECT count(*) FROM PARTNER"));
         }
 
         [Fact]
