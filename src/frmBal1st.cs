@@ -268,6 +268,7 @@ namespace EldaNex
                 fProgress1.Action = "END-BAL";
                 fProgress1.Status = false;
                 fProgress1.ComCode = frmMain.CompanyCode;
+                fProgress1.ComAccount = strAccount;
                 // The recalculation starts at the opening-balance date and ends at the hidden
                 // last-status date.
                 fProgress1.TxnDate = dtp1stDate.Value;
