@@ -493,7 +493,7 @@ namespace EldaNex
 									// from the current culture, so ERA_formatRead must be able to
 									// parse that culture's month names.
 									string strDate = GetStringAt(strLine, 193, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(GetStringAt(strLine, 191, 2))) + "/" + GetStringAt(strLine, 187, 4);
-									strDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strDate, frmMain.cultureERA)).ToString();
+									strDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strDate, frmMain.cultureERA)).ToString("dd/MM/yyyy");
 									string strDateRead = (strDate);
 									ValueDate = ERA_formatRead(strDateRead);
 									blCOMPANY company = new blCOMPANY();
@@ -1171,7 +1171,7 @@ namespace EldaNex
 									if (!(strData.Trim() == ""))
 									{
 										string strValueDate = GetStringAt(strData, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(GetStringAt(strData, 5, 2))) + "/" + GetStringAt(strData, 1, 4);
-										strValueDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strValueDate, frmMain.cultureERA)).ToString();
+										strValueDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strValueDate, frmMain.cultureERA)).ToString("dd/MM/yyyy");
 										ValueDateRead = (strValueDate);
 										ValueDate = ERA_formatRead(ValueDateRead);
 									}
@@ -1181,7 +1181,7 @@ namespace EldaNex
 									if (!(strData.Trim() == ""))
 									{
 										string strIssueDate = GetStringAt(strData, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(GetStringAt(strData, 5, 2))) + "/" + GetStringAt(strData, 1, 4);
-										strIssueDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strIssueDate, frmMain.cultureERA)).ToString();
+										strIssueDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strIssueDate, frmMain.cultureERA)).ToString("dd/MM/yyyy");
 										IssueDateRead = (strIssueDate);
 										IssueDate = ERA_formatRead(IssueDateRead);
 
@@ -1221,7 +1221,7 @@ namespace EldaNex
 									if (!(strData.Trim() == ""))
 									{
 										string strPickupDate = GetStringAt(strData, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(GetStringAt(strData, 5, 2))) + "/" + GetStringAt(strData, 1, 4);
-										strPickupDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strPickupDate, frmMain.cultureERA)).ToString();
+										strPickupDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strPickupDate, frmMain.cultureERA)).ToString("dd/MM/yyyy");
 										PickupDate = ERA_formatRead(strPickupDate);
 									}
 									break;
@@ -1232,7 +1232,7 @@ namespace EldaNex
 									if (!(strData.Trim() == ""))
 									{
 										string strUpdateDate = GetStringAt(strData, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(GetStringAt(strData, 5, 2))) + "/" + GetStringAt(strData, 1, 4);
-										strUpdateDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strUpdateDate, frmMain.cultureERA)).ToString();
+										strUpdateDate = Convert.ToDateTime(string.Format("{0:dd/MM/yyyy}", strUpdateDate, frmMain.cultureERA)).ToString("dd/MM/yyyy");
 
 										LastUpdateStatus = ERA_formatRead(strUpdateDate);
 									}
