@@ -269,12 +269,12 @@ namespace EldaNex
         }
 
         /// <summary>
-        /// Cancel disposes the form, which also closes it. Starting a job disables this button, so
-        /// a job started from this dialog cannot be cancelled here.
+        /// Cancel closes the form. Starting a job disables this button, so a job started from this
+        /// dialog cannot be cancelled here.
         /// </summary>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
         /// <summary>

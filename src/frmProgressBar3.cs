@@ -200,8 +200,7 @@ namespace EldaNex
 
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            // Cancel disposes the form directly instead of returning a DialogResult.
-            Dispose();
+            Close();
         }
 
         private void ResizeForm()
