@@ -143,11 +143,11 @@ namespace EldaNex
                 // Both amounts are reset to zero on every successful switch.
                 frmMain.BC_LESS = (decimal).00;
                 frmMain.BC_MORE = (decimal).00;
-                blCOMACCOUNT cblCOMACCOUNT = new blCOMACCOUNT();
+                blCOMACCOUNTUSERID cblCOMACCOUNT = new blCOMACCOUNTUSERID();
                 DataTable dtCOMACCOUNT = new DataTable();
-                // Only the first account row is used. With no row, CompanyDebitAccount keeps its
-                // earlier value.
-                dtCOMACCOUNT = cblCOMACCOUNT.SelectByIxRecno(frmMain.CompanyNo);
+                // The first of the new company's accounts that the user holds becomes the debit
+                // account, as at log-on. With none, CompanyDebitAccount keeps its earlier value.
+                dtCOMACCOUNT = cblCOMACCOUNT.SelectByPkComAccUser_AccNo(frmMain.CompanyNo, frmMain.LogOnUserNo);
                 if (dtCOMACCOUNT.Rows.Count > 0)
                 {
                     DataRow drCOMACCOUNT = dtCOMACCOUNT.Rows[0];

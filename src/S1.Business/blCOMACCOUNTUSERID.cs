@@ -8,7 +8,11 @@ namespace S1.Business
     /// </summary>
     public class blCOMACCOUNTUSERID : _blRootBase
     {
-        public DataTable SelectByPkComAccUser_AccNo(long comNo, long userNo, string accountNo) { throw new NotImplementedException(); }
+        // Rows only when the user holds that account of the company.
+        public DataTable SelectByPkComAccUser_AccNo(long comNo, long userNo, string accountNo)
+        {
+            return Fill("SELECT * FROM COMACCOUNTUSERID WHERE ComNo = ? AND UserNo = ? AND AccountNo = ?", comNo, userNo, accountNo);
+        }
 
         // The company's accounts that the user holds; AccName is the list's display text.
         public DataTable SelectByPkComAccUser_AccNo(long comNo, long userNo)
@@ -21,9 +25,36 @@ namespace S1.Business
             return dt;
         }
 
-        public DataTable SelectByPkComAccUser_Left(long accountRecNo) { throw new NotImplementedException(); }
-        public DataTable SelectByPkComAccUser_Right(long accountRecNo) { throw new NotImplementedException(); }
-        public bool TransInsertPkComAccUser(long accountRecNo, DataTable assigned) { throw new NotImplementedException(); }
+        // Users of the account's company that do not hold the account (accountRecNo is
+        // [COM_ACCOUNT].RecNo).
+        public DataTable SelectByPkComAccUser_Left(long accountRecNo)
+        {
+            return Fill("SELECT USERID.UserNo, USERID.LogOnName FROM (USERID INNER JOIN COMUSERID ON USERID.UserNo = COMUSERID.UserNo) " +
+                "INNER JOIN [COM_ACCOUNT] ON COMUSERID.ComNo = [COM_ACCOUNT].ComNo WHERE [COM_ACCOUNT].RecNo = ? AND USERID.UserNo NOT IN " +
+                "(SELECT UserNo FROM COMACCOUNTUSERID WHERE ComNo = [COM_ACCOUNT].ComNo AND AccountNo = [COM_ACCOUNT].AccountNo) ORDER BY USERID.LogOnName", accountRecNo);
+        }
+
+        public DataTable SelectByPkComAccUser_Right(long accountRecNo)
+        {
+            return Fill("SELECT USERID.UserNo, USERID.LogOnName FROM (COMACCOUNTUSERID INNER JOIN [COM_ACCOUNT] ON (COMACCOUNTUSERID.ComNo = [COM_ACCOUNT].ComNo " +
+                "AND COMACCOUNTUSERID.AccountNo = [COM_ACCOUNT].AccountNo)) INNER JOIN USERID ON COMACCOUNTUSERID.UserNo = USERID.UserNo " +
+                "WHERE [COM_ACCOUNT].RecNo = ? ORDER BY USERID.LogOnName", accountRecNo);
+        }
+
+        // The users in assigned (ID = UserNo) become the only holders of the account.
+        public bool TransInsertPkComAccUser(long accountRecNo, DataTable assigned)
+        {
+            return Trans(tran =>
+            {
+                DataTable dt = Fill(tran.Connection, tran, "SELECT ComNo, AccountNo FROM [COM_ACCOUNT] WHERE RecNo = ?", accountRecNo);
+                if (dt.Rows.Count == 0) return false;
+                object comNo = dt.Rows[0]["ComNo"], accountNo = dt.Rows[0]["AccountNo"];
+                Execute(tran, "DELETE FROM COMACCOUNTUSERID WHERE ComNo = ? AND AccountNo = ?", comNo, accountNo);
+                foreach (DataRow dr in assigned.Rows)
+                    Execute(tran, "INSERT INTO COMACCOUNTUSERID (ComNo, AccountNo, UserNo) VALUES (?, ?, ?)", comNo, accountNo, Convert.ToInt64(dr["ID"]));
+                return true;
+            });
+        }
         public DataTable SelectAllRight(long comNo, long userNo) { throw new NotImplementedException(); }
     }
 }

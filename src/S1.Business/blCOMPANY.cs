@@ -1,16 +1,81 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 
 namespace S1.Business
 {
+    /// <summary>
+    /// Corporate profiles (table [COMPANY]). ComNo keys the account and assignment tables; COMcode
+    /// is the text key of the vendor, batch, status and balance tables.
+    /// </summary>
     public class blCOMPANY : _blRootBase
     {
-        public DataTable SelectAll(bool all, string fields, string search, string matchType, string searchFields, string scope, string orderBy, string orderDir) { throw new NotImplementedException(); }
-        public DataTable SelectAllComCode() { throw new NotImplementedException(); }
-        public DataTable SelectByIx(long comNo) { throw new NotImplementedException(); }
-        public DataTable SelectByPkComcode(string comCode) { throw new NotImplementedException(); }
-        public bool Insert(string COMcode, string COMshtName, string COMname, string COMaddress, string COMzip, string COMcountry, string COMtax, bool COM1TimeTxn, bool COMaccLevel, bool COMlockTxn, byte[] COMlogo, DateTime modifyDate) { throw new NotImplementedException(); }
-        public bool TransUpdateByIxComno(string COMcode, string COMshtName, string COMname, string COMaddress, string COMzip, string COMcountry, string COMtax, bool COM1TimeTxn, bool COMaccLevel, bool COMlockTxn, byte[] COMlogo, DateTime modifyDate, long comNo, string oldComCode) { throw new NotImplementedException(); }
-        public bool TransDeleteByIx(long comNo) { throw new NotImplementedException(); }
+        public DataTable SelectAll(bool all, string fields, string search, string matchType, string searchFields, string scope, string orderBy, string orderDir)
+        {
+            return Search("[COMPANY]", "", new List<object>(), all, fields, search, matchType, searchFields, scope, orderBy, orderDir);
+        }
+
+        // Description is the list's display text: the company code and short name.
+        public DataTable SelectAllComCode()
+        {
+            DataTable dt = Fill("SELECT ComNo, COMcode, COMshtName FROM [COMPANY] ORDER BY COMcode");
+            dt.Columns.Add("Description", typeof(string), "COMcode + '  ' + COMshtName");
+            return dt;
+        }
+
+        public DataTable SelectByIx(long comNo)
+        {
+            return Fill("SELECT * FROM [COMPANY] WHERE ComNo = ?", comNo);
+        }
+
+        public DataTable SelectByPkComcode(string comCode)
+        {
+            return Fill("SELECT * FROM [COMPANY] WHERE COMcode = ?", comCode);
+        }
+
+        public bool Insert(string COMcode, string COMshtName, string COMname, string COMaddress, string COMzip, string COMcountry, string COMtax, bool COM1TimeTxn, bool COMaccLevel, bool COMlockTxn, byte[] COMlogo, DateTime modifyDate)
+        {
+            return Execute("INSERT INTO [COMPANY] (COMcode, COMshtName, COMname, COMaddress, COMzip, COMcountry, COMtax, COM1TimeTxn, COMaccLevel, COMlockTxn, COMlogo, ModifyDate) " +
+                "VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                COMcode, COMshtName, COMname, COMaddress, COMzip, COMcountry, COMtax, COM1TimeTxn, COMaccLevel, COMlockTxn, COMlogo, modifyDate) > 0;
+        }
+
+        // A new company code is carried into every table that holds the old one as its key.
+        public bool TransUpdateByIxComno(string COMcode, string COMshtName, string COMname, string COMaddress, string COMzip, string COMcountry, string COMtax, bool COM1TimeTxn, bool COMaccLevel, bool COMlockTxn, byte[] COMlogo, DateTime modifyDate, long comNo, string oldComCode)
+        {
+            return Trans(tran =>
+            {
+                int n = Execute(tran, "UPDATE [COMPANY] SET COMcode = ?, COMshtName = ?, COMname = ?, COMaddress = ?, COMzip = ?, COMcountry = ?, COMtax = ?, " +
+                    "COM1TimeTxn = ?, COMaccLevel = ?, COMlockTxn = ?, COMlogo = ?, ModifyDate = ? WHERE ComNo = ?",
+                    COMcode, COMshtName, COMname, COMaddress, COMzip, COMcountry, COMtax, COM1TimeTxn, COMaccLevel, COMlockTxn, COMlogo, modifyDate, comNo);
+                if (n > 0 && COMcode != oldComCode)
+                {
+                    // PAYBATCH and BC spell the column ComCode; column names ignore case.
+                    foreach (string strTable in new string[] { "PARTNER", "PARTNERAccLevel", "PAYBATCH", "[PaymentStatus]", "[PaymentTracking]", "[BalanceSheet]", "BalanceFirst", "[BC]" })
+                        Execute(tran, "UPDATE " + strTable + " SET COMcode = ? WHERE COMcode = ?", COMcode, oldComCode);
+                }
+                return n > 0;
+            });
+        }
+
+        // The company goes with its accounts and every assignment to it. frmMaster calls this
+        // outside a try, so a failure answers false.
+        public bool TransDeleteByIx(long comNo)
+        {
+            try
+            {
+                return Trans(tran =>
+                {
+                    Execute(tran, "DELETE FROM COMACCOUNTUSERID WHERE ComNo = ?", comNo);
+                    Execute(tran, "DELETE FROM COMUSERID WHERE ComNo = ?", comNo);
+                    Execute(tran, "DELETE FROM [COM_ACCOUNT] WHERE ComNo = ?", comNo);
+                    return Execute(tran, "DELETE FROM [COMPANY] WHERE ComNo = ?", comNo) > 0;
+                });
+            }
+            catch
+            {
+                return false;
+            }
+        }
     }
 }
