@@ -15,11 +15,14 @@ namespace S1.Business
             return Search("[COMPANY]", "", new List<object>(), all, fields, search, matchType, searchFields, scope, orderBy, orderDir);
         }
 
-        // Description is the list's display text: the company code and short name.
+        // Description is the list's display text: the company code and short name. It is a plain
+        // column, as Jet's alias was: frmComAccount binds Columns["Description"].ToString(), which
+        // for a computed column would add its expression to the name.
         public DataTable SelectAllComCode()
         {
             DataTable dt = Fill("SELECT ComNo, COMcode, COMshtName FROM [COMPANY] ORDER BY COMcode");
-            dt.Columns.Add("Description", typeof(string), "COMcode + '  ' + COMshtName");
+            dt.Columns.Add("Description", typeof(string));
+            foreach (DataRow dr in dt.Rows) dr["Description"] = dr["COMcode"] + "  " + dr["COMshtName"];
             return dt;
         }
 

@@ -60,14 +60,16 @@ namespace S1.Business
             });
         }
 
-        // shtName is the list's display text: the company code and short name.
+        // shtName is the list's display text: the company code and short name, a plain column (see
+        // blCOMPANY.SelectAllComCode).
         public DataTable SelectByPkLogOnName(string logOnName)
         {
             DataTable dt = Fill("SELECT COMUSERID.RecNo, COMUSERID.[Primary], [COMPANY].ComNo, [COMPANY].COMcode, [COMPANY].COMshtName " +
                 "FROM (COMUSERID INNER JOIN [COMPANY] ON COMUSERID.ComNo = [COMPANY].ComNo) " +
                 "INNER JOIN USERID ON COMUSERID.UserNo = USERID.UserNo " +
                 "WHERE USERID.LogOnName = ? ORDER BY [COMPANY].COMcode", logOnName);
-            dt.Columns.Add("shtName", typeof(string), "COMcode + '  ' + COMshtName");
+            dt.Columns.Add("shtName", typeof(string));
+            foreach (DataRow dr in dt.Rows) dr["shtName"] = dr["COMcode"] + "  " + dr["COMshtName"];
             return dt;
         }
 

@@ -93,7 +93,7 @@ namespace EldaNex.Tests
             {
                 fs.Show();
                 ComboBox cbb = Field<ComboBox>(fs, "cbbCompany");
-                Assert.Equal(2, cbb.Items.Count);
+                Assert.Equal("ELDA02  Second", cbb.GetItemText(cbb.Items[1]));
                 cbb.SelectedIndex = 1;
                 Field<CheckBox>(fs, "chkDefault").Checked = true;
                 typeof(frmSwitch).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fs, new object[] { null, EventArgs.Empty });
@@ -134,7 +134,10 @@ namespace EldaNex.Tests
             Assert.Equal("Renamed", dr["COMshtName"]);
             Assert.True((bool)dr["COMaccLevel"]);
             Assert.Equal(logo, (byte[])dr["COMlogo"]);
-            Assert.Equal("ELDA01  Elda Trading,ELDA02  Renamed", Column(bl.SelectAllComCode(), "Description"));
+            // frmComAccount binds DisplayMember = Columns["Description"].ToString().
+            DataTable combo = bl.SelectAllComCode();
+            Assert.Equal("Description", combo.Columns["Description"].ToString());
+            Assert.Equal("ELDA01  Elda Trading,ELDA02  Renamed", Column(combo, "Description"));
 
             long recNo = AddAccount(comNo, "2222222228", "Second account");
             new blCOMUSERID().TransInsertPkComcode(comNo, Assigned(0, 1));
@@ -235,7 +238,9 @@ namespace EldaNex.Tests
             Assert.True(cau.TransInsertPkComAccUser(recNo, Assigned(0, userNo)));
             Assert.Equal("ADMIN", Column(cau.SelectByPkComAccUser_Left(recNo), "LogOnName"));
             Assert.Equal("CLERK1", Column(cau.SelectByPkComAccUser_Right(recNo), "LogOnName"));
-            Assert.Equal("2222222228  Second account", Column(cau.SelectByPkComAccUser_AccNo(comNo, userNo), "AccName"));
+            DataTable accounts = cau.SelectByPkComAccUser_AccNo(comNo, userNo);
+            Assert.Equal("AccName", accounts.Columns["AccName"].ToString());
+            Assert.Equal("2222222228  Second account", Column(accounts, "AccName"));
             Assert.Equal("", Column(cau.SelectByPkComAccUser_AccNo(comNo, 1), "AccName"));
 
             Assert.Equal("", LogOn("clerk1", "pw1"));
