@@ -15,14 +15,17 @@ namespace S1.Business
             return Search("[COMPANY]", "", new List<object>(), all, fields, search, matchType, searchFields, scope, orderBy, orderDir);
         }
 
-        // Description is the list's display text: the company code and short name. It is a plain
-        // column, as Jet's alias was: frmComAccount binds Columns["Description"].ToString(), which
-        // for a computed column would add its expression to the name.
+        // The company list: ComNo (value) and Description (display: code and short name), both
+        // plain text. frmComAccount selects a company by SelectedValue = ComNo.ToString(), which
+        // Mono's list binding matches only to text, and binds DisplayMember =
+        // Columns["Description"].ToString(), which for a computed column adds its expression.
         public DataTable SelectAllComCode()
         {
-            DataTable dt = Fill("SELECT ComNo, COMcode, COMshtName FROM [COMPANY] ORDER BY COMcode");
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ComNo", typeof(string));
             dt.Columns.Add("Description", typeof(string));
-            foreach (DataRow dr in dt.Rows) dr["Description"] = dr["COMcode"] + "  " + dr["COMshtName"];
+            foreach (DataRow dr in Fill("SELECT ComNo, COMcode, COMshtName FROM [COMPANY] ORDER BY COMcode").Rows)
+                dt.Rows.Add(dr["ComNo"].ToString(), dr["COMcode"] + "  " + dr["COMshtName"]);
             return dt;
         }
 

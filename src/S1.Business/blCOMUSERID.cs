@@ -60,16 +60,21 @@ namespace S1.Business
             });
         }
 
-        // shtName is the list's display text: the company code and short name, a plain column (see
+        // The user's companies for frmSwitch: RecNo (value, as text: frmSwitch selects the current
+        // company by SelectedValue = RecNo text, which Mono's list binding matches only to text),
+        // Primary, ComNo, COMcode and shtName (display: code and short name, a plain column as in
         // blCOMPANY.SelectAllComCode).
         public DataTable SelectByPkLogOnName(string logOnName)
         {
-            DataTable dt = Fill("SELECT COMUSERID.RecNo, COMUSERID.[Primary], [COMPANY].ComNo, [COMPANY].COMcode, [COMPANY].COMshtName " +
+            DataTable dtFill = Fill("SELECT COMUSERID.RecNo, COMUSERID.[Primary], [COMPANY].ComNo, [COMPANY].COMcode, [COMPANY].COMshtName " +
                 "FROM (COMUSERID INNER JOIN [COMPANY] ON COMUSERID.ComNo = [COMPANY].ComNo) " +
                 "INNER JOIN USERID ON COMUSERID.UserNo = USERID.UserNo " +
                 "WHERE USERID.LogOnName = ? ORDER BY [COMPANY].COMcode", logOnName);
+            DataTable dt = dtFill.Clone();
+            dt.Columns["RecNo"].DataType = typeof(string);
             dt.Columns.Add("shtName", typeof(string));
-            foreach (DataRow dr in dt.Rows) dr["shtName"] = dr["COMcode"] + "  " + dr["COMshtName"];
+            foreach (DataRow dr in dtFill.Rows)
+                dt.Rows.Add(dr["RecNo"].ToString(), dr["Primary"], dr["ComNo"], dr["COMcode"], dr["COMshtName"], dr["COMcode"] + "  " + dr["COMshtName"]);
             return dt;
         }
 

@@ -93,6 +93,7 @@ namespace EldaNex.Tests
             {
                 fs.Show();
                 ComboBox cbb = Field<ComboBox>(fs, "cbbCompany");
+                Assert.Equal("ELDA01  Elda Trading", cbb.Text);
                 Assert.Equal("ELDA02  Second", cbb.GetItemText(cbb.Items[1]));
                 cbb.SelectedIndex = 1;
                 Field<CheckBox>(fs, "chkDefault").Checked = true;
@@ -161,7 +162,22 @@ namespace EldaNex.Tests
             Assert.Equal("ELDA01", grid.Rows[0][2]);
             Assert.ThrowsAny<Exception>(() => AddAccount(1, "2222222228", "Same number"));
 
-            // frmComAccount's EDIT: a new number; the holders, vendors and batches follow it.
+            // frmComAccount's EDIT shows the account's company as it binds the list.
+            using (Form f = new Form())
+            using (ComboBox cbb = new ComboBox())
+            {
+                f.Controls.Add(cbb);
+                f.Show();
+                DataTable dtCOMPANY = new blCOMPANY().SelectAllComCode();
+                cbb.DisplayMember = dtCOMPANY.Columns["Description"].ToString();
+                cbb.ValueMember = dtCOMPANY.Columns["ComNo"].ToString();
+                cbb.DataSource = dtCOMPANY;
+                cbb.SelectedIndex = -1;
+                cbb.SelectedValue = bl.SelectByIxRecno(recNo).Rows[0]["ComNo"].ToString();
+                Assert.Equal("ELDA01  Elda Trading", cbb.Text);
+            }
+
+            // Its save: a new number; the holders, vendors and batches follow it.
             new blCOMACCOUNTUSERID().TransInsertPkComAccUser(recNo, Assigned(0, 1));
             db.Sql("INSERT INTO PARTNERAccLevel (COMcode, AccountNo, PNcode) VALUES ('ELDA01', '2222222228', 'V1');" +
                 "INSERT INTO PAYBATCH (ComCode, DebitAccountNo, FeeAccountNo) VALUES ('ELDA01', '2222222228', '2222222228');");
