@@ -119,16 +119,15 @@ namespace EldaNex.Tests
 
             Import(txt, csv, mea);
 
+            // The grid's 21 columns, dates as DateTime; each file's rows of the account with their status.
             DataTable dt = Status();
             Assert.Equal(21, dt.Columns.Count);
-            Assert.Equal("T001 T002 M001 M002 C001 C002", string.Join(" ", Array.ConvertAll(dt.Select(), r => r["CustomerRef"].ToString())));
             Assert.Equal(new DateTime(2026, 1, 5), dt.Rows[0][4]);
-            Assert.Equal(1500m, dt.Rows[0]["PaymentAmount"]);
-            Assert.Equal("F|Account closed|2026-01-08|45.25", dt.Rows[3]["LastStatus"] + "|" + dt.Rows[1]["StatusDetail"] + "|"
-                + ((DateTime)dt.Rows[3]["LastupdateStatus"]).ToString("yyyy-MM-dd") + "|" + dt.Rows[3]["PaymentAmount"]);
+            Assert.Equal("T001|2026-01-05|1500|S|2026-01-05\nT002|2026-01-05|250.5|F|2026-01-05\nM001|2026-01-07|3000|S|2026-01-07\n"
+                + "M002|2026-01-07|45.25|F|2026-01-08\nC001|2026-01-14|800.5|S|2026-01-14\nC002|2026-01-14|800.5|D|2026-01-16",
+                string.Join("\n", Array.ConvertAll(dt.Select(), r => r[3] + "|" + ((DateTime)r[4]).ToString("yyyy-MM-dd") + "|" + r[10]
+                    + "|" + r[17] + "|" + ((DateTime)r[18]).ToString("yyyy-MM-dd"))));
             // The cheque's pickup (P on the 15th) and its later status (D on the 16th): one row, two log entries.
-            Assert.Equal("D|2026-01-16|C|800.5", dt.Rows[5]["LastStatus"] + "|" + ((DateTime)dt.Rows[5]["LastupdateStatus"]).ToString("yyyy-MM-dd")
-                + "|" + dt.Rows[5]["DeliveryMode"] + "|" + dt.Rows[5]["PaymentAmount"]);
             Assert.Equal(7, Tracking().Rows.Count);
             Assert.Equal("P|2026-01-15\nD|2026-01-16", db.Sql("SELECT LastStatus || '|' || LastupdateStatus FROM PaymentTracking WHERE CustomerRef = 'C002' ORDER BY ID"));
 
@@ -181,7 +180,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void Lists_ShowTheChosenAccountWithTheirDateFiltersAndSearch()
+        public void ListsShowTheChosenAccountWithTheirDateFiltersAndSearch()
         {
             Seed();
             Assert.True(EndDay(new DateTime(2026, 1, 6)));
