@@ -533,7 +533,7 @@ namespace EldaNex
 
                     dtFindData.Rows.Add(new object[] { "Code", "Code", "Code" });
                     dtFindData.Rows.Add(new object[] { "Desc. EN", "DescEn", "DescEn" });
-                    dtFindData.Rows.Add(new object[] { "Desc. TH", "BranchCode", "BranchCode" });
+                    dtFindData.Rows.Add(new object[] { "Desc. TH", "DescTh", "DescTh" });
 
                     dtShowData.Rows.Add(new object[] { "Code", "Code", "Code" });
                     dtShowData.Rows.Add(new object[] { "Desc. EN", "DescEn", "DescEn" });

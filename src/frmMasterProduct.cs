@@ -113,13 +113,13 @@ namespace EldaNex
                             {
                                 this.txtProductType.Text = drPRODUCTSCODE["ProductType"].ToString();
                             }
-                            if (drPRODUCTSCODE["ProductSameLORVIRA"] != System.DBNull.Value)
+                            if (drPRODUCTSCODE["ProductSameSCB"] != System.DBNull.Value)
                             {
-                                this.chkProductSameLORVIRA.Checked = System.Convert.ToBoolean(drPRODUCTSCODE["ProductSameLORVIRA"]);
+                                this.chkProductSameLORVIRA.Checked = System.Convert.ToBoolean(drPRODUCTSCODE["ProductSameSCB"]);
                             }
-                            if (drPRODUCTSCODE["ProductOtherLORVIRA"] != System.DBNull.Value)
+                            if (drPRODUCTSCODE["ProductOtherSCB"] != System.DBNull.Value)
                             {
-                                this.chkProductOtherLORVIRA.Checked = System.Convert.ToBoolean(drPRODUCTSCODE["ProductOtherLORVIRA"]);
+                                this.chkProductOtherLORVIRA.Checked = System.Convert.ToBoolean(drPRODUCTSCODE["ProductOtherSCB"]);
                             }
                         }
 						break;

@@ -3,8 +3,14 @@ using System.Data;
 
 namespace S1.Business
 {
+    /// <summary>
+    /// Withholding-tax form types (table WhtType) for PNtax_type; read-only.
+    /// </summary>
     public class blWhtType : _blRootBase
     {
-        public DataTable SelectAll() { throw new NotImplementedException(); }
+        public DataTable SelectAll()
+        {
+            return Fill("SELECT Code, DescTh, DescEn FROM WhtType ORDER BY Code");
+        }
     }
 }

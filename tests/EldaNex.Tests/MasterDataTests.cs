@@ -1,0 +1,228 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using S1.Business;
+using Xunit;
+
+namespace EldaNex.Tests
+{
+    /// <summary>
+    /// J6-J9: bank codes, product codes, pickup locations and exchange documents through frmMaster
+    /// and its dialogs, and the lookup rules the payment and vendor screens rest on.
+    /// </summary>
+    public class MasterDataTests : IDisposable
+    {
+        readonly TestDb db = new TestDb();
+        public void Dispose() { db.Dispose(); }
+
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static object Field(object o, string name) { return o.GetType().GetField(name, Any).GetValue(o); }
+        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+        // frmMaster's Find: the search text with the match type and scope pickers as given.
+        static string[] Find(string master, string text, int type = 0, int scope = 0)
+        {
+            using (frmMaster m = new frmMaster())
+            {
+                m.MasterName = master;
+                Guard(m.Show);
+                ((TextBox)Field(m, "txtSearch")).Text = text;
+                ((ComboBox)Field(m, "selectType")).SelectedIndex = type;
+                ((ComboBox)Field(m, "selectScope")).SelectedIndex = scope;
+                Guard(() => Call(m, "gridDisplay"));
+                DataTable dt = (DataTable)((DataGridView)Field(m, "dgvDataSet")).DataSource;
+                return dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+            }
+        }
+
+        // The dialogs show a failure in a MessageBox, whose modal loop would hold the test: a
+        // timer on the same thread closes it, and the test fails with its caption.
+        static void Guard(Action a)
+        {
+            string shown = null;
+            using (Timer t = new Timer())
+            {
+                t.Interval = 2000;
+                t.Tick += delegate
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                t.Start();
+                a();
+            }
+            Assert.Null(shown);
+        }
+
+        // Opens a dialog as frmMaster's ADD/EDIT does.
+        static Form Open(Form f, string action, string key)
+        {
+            f.GetType().GetProperty("Action").SetValue(f, action);
+            f.GetType().GetProperty("Key").SetValue(f, key);
+            Guard(f.Show);
+            return f;
+        }
+
+        static string Text(Form f, string box) { return ((TextBox)Field(f, box)).Text; }
+
+        // Types into the named boxes (a bool ticks a checkbox) and presses OK; gives Status.
+        static bool Ok(Form f, params object[] boxes)
+        {
+            for (int i = 0; i < boxes.Length; i += 2)
+            {
+                object c = Field(f, (string)boxes[i]);
+                if (c is CheckBox) ((CheckBox)c).Checked = (bool)boxes[i + 1];
+                else ((TextBox)c).Text = (string)boxes[i + 1];
+            }
+            Guard(() => Call(f, "btnOK_Click", null, EventArgs.Empty));
+            return (bool)Field(f, "Status");
+        }
+
+        [Fact]
+        public void BankCodeFindAddEditDelete()
+        {
+            Assert.True(Ok(Open(new frmBankCode(), "ADD", null), "txtBankCode", "006", "txtThaiName", "ธนาคารกรุงไทย",
+                "txtEngName", "Krung Thai Bank", "txtShortName", "KTB", "txtAccLength", "10,12", "txtAccPosition", "0123456789",
+                "txtBrnPosition", "123", "txtFixBrnCode", "0001", "txtFillAccDigit", "1", "txtFillAccCharacter", "0"));
+            Assert.Equal(new[] { "002", "004", "006", "014" }, Find("BANK", ""));
+            Assert.Equal(new[] { "006" }, Find("BANK", "krung thai"));
+            Assert.Equal(new[] { "002", "004", "014" }, Find("BANK", "KTB", 1));
+
+            Form f = Open(new frmBankCode(), "EDIT", "006");
+            Assert.Equal("10,12", Text(f, "txtAccLength"));
+            Assert.Equal("1", Text(f, "txtFillAccDigit"));
+            Assert.True(Ok(f, "txtBankCode", "066", "txtShortName", "KTB2"));
+            Assert.Equal("066|KTB2|10,12|123|0001|1|0", db.Sql("SELECT BANK_Code, BANK_ShortName, BANK_AccLength, BANK_BrnPosition, " +
+                "BANK_FixBranchCode, BANK_FillAccDigit, BANK_FillAccCharacter FROM BANKCODE WHERE BANK_Code LIKE '0%6'"));
+
+            Assert.True(new blBANKCODE().DeleteByPkBankCode("066"));
+            Assert.Equal(new[] { "002", "004", "014" }, Find("BANK", ""));
+            Assert.Equal("014 ธนาคารไทยพาณิชย์", new blBANKCODE().SelectAllBankCode("014").Rows.Cast<DataRow>().Single()["nameTH"]);
+        }
+
+        [Fact]
+        public void ProductsCodeFindAddEditDeleteKeepsBothFlags()
+        {
+            Assert.True(Ok(Open(new frmMasterProduct(), "ADD", null), "txtProductCode", "XMQ", "txtProductDetail", "Exchange cheque",
+                "txtProductType", "X", "chkProductSameLORVIRA", true, "chkProductOtherLORVIRA", false));
+            Assert.True(Ok(Open(new frmMasterProduct(), "ADD", null), "txtProductCode", "XDQ", "txtProductDetail", "Exchange draft",
+                "txtProductType", "X", "chkProductSameLORVIRA", false, "chkProductOtherLORVIRA", true));
+            Assert.Equal(new[] { "XDQ", "XMQ" }, Find("PRODUCTS", "exchange"));
+
+            Form f = Open(new frmMasterProduct(), "EDIT", "XMQ");
+            Assert.True(((CheckBox)Field(f, "chkProductSameLORVIRA")).Checked);
+            Assert.False(((CheckBox)Field(f, "chkProductOtherLORVIRA")).Checked);
+            Assert.True(Ok(f, "txtProductCode", "XMC", "chkProductSameLORVIRA", false, "chkProductOtherLORVIRA", true));
+            f = Open(new frmMasterProduct(), "EDIT", "XMC");
+            Assert.Equal("Exchange cheque", Text(f, "txtProductDetail"));
+            Assert.True(((CheckBox)Field(f, "chkProductOtherLORVIRA")).Checked);
+            f.Close();
+
+            // The code box refuses a lower-case letter and lets capitals and digits through.
+            using (frmMasterProduct p = new frmMasterProduct())
+                foreach (char c in "aZ9")
+                {
+                    KeyPressEventArgs e = new KeyPressEventArgs(c);
+                    Call(p, "txtProductCode_KeyPress", null, e);
+                    Assert.Equal(c == 'a', e.Handled);
+                }
+
+            Assert.True(new blPRODUCTSCODE().DeleteByPk("XMC"));
+            Assert.Equal(new[] { "XDQ" }, Find("PRODUCTS", "exchange"));
+        }
+
+        [Fact]
+        public void PickupLocationFindAddEditDelete()
+        {
+            Assert.True(Ok(Open(new frmMasterLocation(), "ADD", null), "txtCode", "0200", "txtDescEn", "Chiang Mai Branch",
+                "txtDescTh", "สาขาเชียงใหม่", "txtClearingHouse", "0050", "txtPayType", "CX"));
+            Assert.Equal(new[] { "0010", "0111", "0200" }, Find("LOCATIONS", ""));
+            Assert.Equal(new[] { "0200" }, Find("LOCATIONS", "chiang"));
+
+            Form f = Open(new frmMasterLocation(), "EDIT", "0200");
+            Assert.Equal("CX", Text(f, "txtPayType"));
+            Assert.True(Ok(f, "txtCode", "0201", "txtClearingHouse", "0010", "txtPayType", "XO"));
+            Assert.Equal("0201|Chiang Mai Branch|0010|XO", db.Sql("SELECT Code, DescEn, ClearingHouse, ProductType FROM PickupLocation WHERE Code LIKE '020%'"));
+
+            Assert.True(new blPickupLocation().DeleteByPk("0201"));
+            Assert.Equal(new[] { "0010", "0111" }, Find("LOCATIONS", ""));
+        }
+
+        [Fact]
+        public void ExchangeDocsFindOnEachFieldAddEditDelete()
+        {
+            Assert.True(Ok(Open(new frmMasterExchangeDoc(), "ADD", null), "txtCode", "P", "txtDescEn", "Passport copy", "txtDescTh", "สำเนาหนังสือเดินทาง"));
+            Assert.True(Ok(Open(new frmMasterExchangeDoc(), "ADD", null), "txtCode", "L", "txtDescEn", "Letter of authority", "txtDescTh", "หนังสือมอบอำนาจ"));
+            Assert.Equal(new[] { "L" }, Find("EXCHANGE DOCS", "L", 2));
+            Assert.Equal(new[] { "P" }, Find("EXCHANGE DOCS", "passport"));
+            Assert.Contains("L", Codes(new blExchangeDocs().SelectAll()));
+            Assert.Equal(new[] { "L" }, Find("EXCHANGE DOCS", "มอบอำนาจ"));
+
+            Form f = Open(new frmMasterExchangeDoc(), "EDIT", "P");
+            Assert.Equal("Passport copy", Text(f, "txtDescEn"));
+            Assert.True(Ok(f, "txtCode", "Q", "txtDescEn", "Passport"));
+            Assert.Equal("Q|Passport|สำเนาหนังสือเดินทาง", db.Sql("SELECT Code, DescEn, DescTh FROM ExchangeDocs WHERE DescEn LIKE 'Pass%'"));
+
+            Assert.True(new blExchangeDocs().DeleteByPk("Q"));
+            Assert.Equal(new[] { "L" }, Find("EXCHANGE DOCS", "L", 2));
+            Assert.Empty(Find("EXCHANGE DOCS", "passport"));
+        }
+
+        static string[] Codes(DataTable dt) { return dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray(); }
+
+        [Fact]
+        public void ProductTypeListsFilterOnSameAndOtherBank()
+        {
+            blPRODUCTSCODE bl = new blPRODUCTSCODE();
+            db.Sql("INSERT INTO PRODUCTSCODE VALUES ('CCP', 'Corporate cheque', 'CE', 1, 1)");
+            // frmComAccount: own-bank and other-bank transfer codes, shown as Description.
+            DataTable same = bl.SelectByProductType("E", true, false);
+            Assert.Equal(new[] { "CCP", "DCP" }, Codes(same));
+            Assert.Equal("DCP  Direct Credit", same.Rows[1]["Description"]);
+            Assert.Equal(new[] { "BNT", "CCP", "MCL", "PPY" }, Codes(bl.SelectByProductType("E", false, false)));
+            Assert.Equal(new[] { "BNT", "CCP", "DCP", "MCL", "PPY" }, Codes(bl.SelectByProductType("E", false, true)));
+            // Cheque lists: a type of several letters is found by each of them.
+            Assert.Equal(new[] { "CCP", "DDP", "MCP" }, Codes(bl.SelectByProductType("C")));
+            Assert.Empty(Codes(bl.SelectByProductType("O")));
+            Assert.NotNull(bl.SelectByProductType("O").Columns["ProductDetail"]);
+        }
+
+        [Fact]
+        public void PickupLocationsAreFoundByAnyLetterOfTheirProductType()
+        {
+            const string fields = "Code, DescEn, DescTh, ClearingHouse, ProductType";
+            blPickupLocation bl = new blPickupLocation();
+            // frmPayTxn / frmVendorMaster: seed 0010 serves "CXO", 0111 serves "C"; sorted on DescTh.
+            Assert.Equal(new[] { "0111", "0010" }, Codes(bl.SelectAll(false, fields, "C", "Like", "ProductType", "Wide", "DescTh", "ASC")));
+            Assert.Equal(new[] { "0010" }, Codes(bl.SelectAll(false, fields, "X", "Like", "ProductType", "Wide", "DescTh", "ASC")));
+            Assert.Empty(Codes(bl.SelectAll(false, fields, "E", "Like", "ProductType", "Wide", "DescTh", "ASC")));
+            Assert.Equal(2, bl.SelectAll(true, fields, "", "Like", "ProductType", "Wide", "DescTh", "ASC").Rows.Count);
+            // ClassCommon's cheque rule: a location in the account's clearing house (0010) takes
+            // the same-area code MCP, any other the other-area code DDP.
+            db.Sql("INSERT INTO PickupLocation VALUES ('0300', 'Korat', 'โคราช', '0030', 'OX')");
+            Assert.Equal("MCP", ClassCommon.SetProductCode(1, "1234567896", "o", false, "0010", 1000m));
+            Assert.Equal("DDP", ClassCommon.SetProductCode(1, "1234567896", "O", false, "0300", 1000m));
+            // frmComAccount's clearing-house list.
+            Assert.Equal(new[] { "0010", "0030" }, Codes(bl.SelectByAllGroupByCleringHouse()));
+        }
+
+        [Fact]
+        public void LookupListsGiveTheCodesTheCombosBind()
+        {
+            Assert.Equal(new[] { "01", "03", "53" }, Codes(new blWhtType().SelectAll()));
+            // frmPayWht's standard-rate combos leave out the service type "6".
+            DataTable rate = new blWhtTypeRate().SelectWhtCode5();
+            Assert.Equal(new[] { "1", "2", "5" }, Codes(rate));
+            Assert.NotNull(rate.Columns["DescTh"]);
+            Assert.Equal(new[] { "E", "F", "S" }, Codes(new blAdvices().SelectAll()));
+            Assert.Equal(new[] { "C", "M", "P", "S" }, Codes(new blDeliveryMode().SelectAll()));
+            Assert.NotNull(new blCharges().SelectAll().Columns["Description"]);
+        }
+    }
+}
