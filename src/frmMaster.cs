@@ -909,12 +909,14 @@ namespace EldaNex
                         gridDisplay();
 
                         dgvDataSet.Refresh();
-                        // The deleted row's old index is reselected. When the last row was
-                        // deleted, that index no longer exists and this throws, because nothing
-                        // here catches it.
-                        dgvDataSet.CurrentCell = dgvDataSet[j, i];
-                        dgvDataSet.Rows[i].Selected = true;
-                        dgvDataSet.FirstDisplayedCell = dgvDataSet.CurrentCell;
+                        // The deleted row's old index is reselected while it still exists;
+                        // after the last row was deleted the grid keeps its default selection.
+                        if (i < dgvDataSet.RowCount)
+                        {
+                            dgvDataSet.CurrentCell = dgvDataSet[j, i];
+                            dgvDataSet.Rows[i].Selected = true;
+                            dgvDataSet.FirstDisplayedCell = dgvDataSet.CurrentCell;
+                        }
                     }
                 }
                 else if (resMsg == DialogResult.No)
