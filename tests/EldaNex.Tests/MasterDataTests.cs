@@ -212,17 +212,33 @@ namespace EldaNex.Tests
             Assert.Equal(new[] { "0010", "0030" }, Codes(bl.SelectByAllGroupByCleringHouse()));
         }
 
+        string[] Column(string sql) { return db.Sql(sql).Split('\n'); }
+
+        static string[] List(Form f, string combo) { return Codes((DataTable)((ComboBox)Field(f, combo)).DataSource); }
+
         [Fact]
-        public void LookupListsGiveTheCodesTheCombosBind()
+        public void VendorAndWhtScreensFillTheirListsFromTheDatabase()
         {
-            Assert.Equal(new[] { "01", "03", "53" }, Codes(new blWhtType().SelectAll()));
+            db.Sql("INSERT INTO PickupLocation VALUES ('0300', 'Korat', 'โคราช', '0030', 'OX')");
+            using (frmVendorMaster f = new frmVendorMaster())
+            {
+                ((TextBox)Field(f, "txtPayType")).Text = "X";
+                Call(f, "DataMaster");
+                Assert.Equal(Column("SELECT Code FROM WhtType ORDER BY Code"), List(f, "cbbTaxType"));
+                Assert.Equal(Column("SELECT Code FROM Charges ORDER BY Code"), List(f, "cbbCharge"));
+                Assert.Equal(Column("SELECT Code FROM Advices ORDER BY Code"), List(f, "cbbAdvice"));
+                Assert.Equal(Column("SELECT BANK_Code FROM BANKCODE ORDER BY BANK_Code"), List(f, "cbbBankCode"));
+                Assert.Equal(Column("SELECT Code FROM DeliveryMode ORDER BY Code"), List(f, "cbbDeliveryMode"));
+                Assert.Equal(Column("SELECT Code FROM ExchangeDocs ORDER BY Code"), List(f, "cbbExchangeDocs"));
+                // Locations serving pay type X: 0010 ("CXO") and 0300 ("OX"), sorted on DescTh.
+                Assert.Equal(new[] { "0010", "0300" }, List(f, "cbbPickupLocation"));
+            }
             // frmPayWht's standard-rate combos leave out the service type "6".
-            DataTable rate = new blWhtTypeRate().SelectWhtCode5();
-            Assert.Equal(new[] { "1", "2", "5" }, Codes(rate));
-            Assert.NotNull(rate.Columns["DescTh"]);
-            Assert.Equal(new[] { "E", "F", "S" }, Codes(new blAdvices().SelectAll()));
-            Assert.Equal(new[] { "C", "M", "P", "S" }, Codes(new blDeliveryMode().SelectAll()));
-            Assert.NotNull(new blCharges().SelectAll().Columns["Description"]);
+            using (frmPayWht w = new frmPayWht())
+            {
+                Call(w, "DataMaster");
+                Assert.Equal(Column("SELECT Code FROM WhtTypeRate WHERE Code <> '6' ORDER BY Code"), List(w, "cbbWhtType5_1"));
+            }
         }
     }
 }
