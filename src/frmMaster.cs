@@ -909,9 +909,9 @@ namespace EldaNex
                         gridDisplay();
 
                         dgvDataSet.Refresh();
-                        // The deleted row's old index is reselected while it still exists;
-                        // after the last row was deleted the grid keeps its default selection.
-                        if (i < dgvDataSet.RowCount)
+                        // The deleted row's old index is reselected when it still exists (it
+                        // does not after the last row was deleted).
+                        if (i < dgvDataSet.Rows.Count)
                         {
                             dgvDataSet.CurrentCell = dgvDataSet[j, i];
                             dgvDataSet.Rows[i].Selected = true;
