@@ -27,9 +27,12 @@ namespace S1.Business
             return NameTH(Fill("SELECT BANK_Code, BANK_ThaiName FROM BANKCODE WHERE BANK_Code = ? ORDER BY BANK_Code", bankCode));
         }
 
+        // A plain column, as Jet's alias was: the combos bind Columns["nameTH"].ToString(), which
+        // for a computed column would add its expression to the name.
         private static DataTable NameTH(DataTable dt)
         {
-            dt.Columns.Add("nameTH", typeof(string), "BANK_Code + ' ' + BANK_ThaiName");
+            dt.Columns.Add("nameTH", typeof(string));
+            foreach (DataRow dr in dt.Rows) dr["nameTH"] = dr["BANK_Code"] + " " + dr["BANK_ThaiName"];
             return dt;
         }
 

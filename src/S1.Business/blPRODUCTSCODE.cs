@@ -38,9 +38,11 @@ namespace S1.Business
                 "%" + productType + "%"));
         }
 
+        // A plain column (see blBANKCODE.NameTH).
         private static DataTable Description(DataTable dt)
         {
-            dt.Columns.Add("Description", typeof(string), "ProductCode + '  ' + ProductDetail");
+            dt.Columns.Add("Description", typeof(string));
+            foreach (DataRow dr in dt.Rows) dr["Description"] = dr["ProductCode"] + "  " + dr["ProductDetail"];
             return dt;
         }
 

@@ -176,21 +176,29 @@ namespace EldaNex.Tests
 
         static string[] Codes(DataTable dt) { return dt.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray(); }
 
-        [Fact]
-        public void ProductTypeListsFilterOnSameAndOtherBank()
+        static string[] List(Form f, string combo) { return Codes((DataTable)((ComboBox)Field(f, combo)).DataSource); }
+
+        static string Shown(Form f, string combo, int item)
         {
-            blPRODUCTSCODE bl = new blPRODUCTSCODE();
+            ComboBox cbb = (ComboBox)Field(f, combo);
+            return cbb.GetItemText(cbb.Items[item]);
+        }
+
+        [Fact]
+        public void CorporateAccountListsSplitTransferCodesBySameAndOtherBank()
+        {
             db.Sql("INSERT INTO PRODUCTSCODE VALUES ('CCP', 'Corporate cheque', 'CE', 1, 1)");
-            // frmComAccount: own-bank and other-bank transfer codes, shown as Description.
-            DataTable same = bl.SelectByProductType("E", true, false);
-            Assert.Equal(new[] { "CCP", "DCP" }, Codes(same));
-            Assert.Equal("DCP  Direct Credit", same.Rows[1]["Description"]);
-            Assert.Equal(new[] { "BNT", "CCP", "MCL", "PPY" }, Codes(bl.SelectByProductType("E", false, false)));
-            Assert.Equal(new[] { "BNT", "CCP", "DCP", "MCL", "PPY" }, Codes(bl.SelectByProductType("E", false, true)));
-            // Cheque lists: a type of several letters is found by each of them.
-            Assert.Equal(new[] { "CCP", "DDP", "MCP" }, Codes(bl.SelectByProductType("C")));
-            Assert.Empty(Codes(bl.SelectByProductType("O")));
-            Assert.NotNull(bl.SelectByProductType("O").Columns["ProductDetail"]);
+            using (Form f = Open(new frmComAccount(), "ADD", null))
+            {
+                Assert.Equal(new[] { "CCP", "DCP" }, List(f, "cbbTrfCodeScbAccout"));
+                Assert.Equal("DCP  Direct Credit", Shown(f, "cbbTrfCodeScbAccout", 1));
+                Assert.Equal(new[] { "BNT", "CCP", "MCL", "PPY" }, List(f, "cbbTrfCodeOthersBank"));
+                // Cheque codes: a type of several letters is found by each of its letters.
+                Assert.Equal(new[] { "CCP", "DDP", "MCP" }, List(f, "cbbChqCodeSameArea"));
+                Assert.Equal(new[] { "014" }, List(f, "cbbBankCode"));
+                Assert.Equal("014 ธนาคารไทยพาณิชย์", Shown(f, "cbbBankCode", 0));
+                Assert.Equal(new[] { "0010" }, List(f, "cbbAccClearingHouse"));
+            }
         }
 
         [Fact]
@@ -208,13 +216,9 @@ namespace EldaNex.Tests
             db.Sql("INSERT INTO PickupLocation VALUES ('0300', 'Korat', 'โคราช', '0030', 'OX')");
             Assert.Equal("MCP", ClassCommon.SetProductCode(1, "1234567896", "o", false, "0010", 1000m));
             Assert.Equal("DDP", ClassCommon.SetProductCode(1, "1234567896", "O", false, "0300", 1000m));
-            // frmComAccount's clearing-house list.
-            Assert.Equal(new[] { "0010", "0030" }, Codes(bl.SelectByAllGroupByCleringHouse()));
         }
 
         string[] Column(string sql) { return db.Sql(sql).Split('\n'); }
-
-        static string[] List(Form f, string combo) { return Codes((DataTable)((ComboBox)Field(f, combo)).DataSource); }
 
         [Fact]
         public void VendorAndWhtScreensFillTheirListsFromTheDatabase()
@@ -228,6 +232,7 @@ namespace EldaNex.Tests
                 Assert.Equal(Column("SELECT Code FROM Charges ORDER BY Code"), List(f, "cbbCharge"));
                 Assert.Equal(Column("SELECT Code FROM Advices ORDER BY Code"), List(f, "cbbAdvice"));
                 Assert.Equal(Column("SELECT BANK_Code FROM BANKCODE ORDER BY BANK_Code"), List(f, "cbbBankCode"));
+                Assert.Equal("002 ธนาคารกรุงเทพ", Shown(f, "cbbBankCode", 0));
                 Assert.Equal(Column("SELECT Code FROM DeliveryMode ORDER BY Code"), List(f, "cbbDeliveryMode"));
                 Assert.Equal(Column("SELECT Code FROM ExchangeDocs ORDER BY Code"), List(f, "cbbExchangeDocs"));
                 // Locations serving pay type X: 0010 ("CXO") and 0300 ("OX"), sorted on DescTh.
