@@ -269,9 +269,8 @@ namespace EldaNex
         }
 
         /// <summary>
-        /// Cancel closes the dialog; a Dispose here left the windows behind it disabled under Mono.
-        /// Starting a job disables this button, so a job started from this dialog cannot be
-        /// cancelled here.
+        /// Cancel closes the form. Starting a job disables this button, so a job started from this
+        /// dialog cannot be cancelled here.
         /// </summary>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {

@@ -363,8 +363,8 @@ namespace EldaNex
         }
 
         /// <summary>
-        /// Closes the dialog; a Dispose here left the windows behind it disabled under Mono. While a
-        /// job runs, this button stays disabled unless the job enables it again.
+        /// Closes the form. While a job runs, this button stays disabled unless the job enables it
+        /// again.
         /// </summary>
         private void btnCancel_Click(object sender, System.EventArgs e)
         {

@@ -46,8 +46,8 @@ namespace EldaNex.Tests
         {
             bool e = payType == "E";
             return new object[] { code, payType, "1234567890123", "53", name, name + " EN", "1 Road", "", "", "", "", "", "",
-                "a@b.c", "", "", "E", e ? "" : "MCP", e ? "014" : "", e ? "1234567896" : "", "OUR", e ? "" : "0111", e ? "" : "P",
-                e ? "" : "01", "", "ADMIN", DateTime.Now, "M", "", DateTime.MinValue, "" };
+                "a@b.c", "", "", "E", e ? "" : "MCP", e ? "014" : "", e ? "1234567896" : "", "O", e ? "" : "0111", e ? "" : "P",
+                e ? "" : "1", "", "ADMIN", DateTime.Now, "M", "", DateTime.MinValue, "" };
         }
 
         static object[] Args(object[] head, object[] vendor, params object[] tail)
@@ -94,7 +94,7 @@ namespace EldaNex.Tests
             Assert.Equal("V002:Cheque", Codes(CompanyGrid("cheq")));
 
             long recNo = Convert.ToInt64(grid.Rows[1][0]);
-            Assert.Equal("MCP|0111|P|01", db.Sql("SELECT ProductCode || '|' || PNlocation || '|' || PNdelivery || '|' || PNexchangeDocs FROM PARTNER WHERE RecNo = " + recNo));
+            Assert.Equal("MCP|0111|P|1", db.Sql("SELECT ProductCode || '|' || PNlocation || '|' || PNdelivery || '|' || PNexchangeDocs FROM PARTNER WHERE RecNo = " + recNo));
             Assert.True((bool)Call(bl, "UpdateByIx", Args(new object[0], Vendor("V002", "C", "Cheque2"), recNo)));
             Assert.Equal("V002", bl.SelectByPk(recNo).Rows[0]["PNcode"]);
             Assert.Equal("Cheque2", bl.SelectByPk("ELDA01", "V002").Rows[0]["PNname_th"]);
