@@ -13,6 +13,8 @@ mkdir -p files/input files/output files/report "$HOME/.fonts"
 # The PDF writers load micross.ttf from the fonts folder: a Thai TrueType font stands in for it.
 [ -f "$HOME/.fonts/micross.ttf" ] || cp /usr/share/fonts/truetype/tlwg/Loma.ttf "$HOME/.fonts/micross.ttf"
 export MONO_IOMAP=all
+# No X input method: Mono's XIM set-up crashed now and then under Xvfb (in XCreateIC).
+export MONO_WINFORMS_XIM_STYLE=disabled
 if [ -z "$DISPLAY" ]; then
   exec xvfb-run -a -s "-screen 0 1280x1024x24" mono "$EXE"
 fi
