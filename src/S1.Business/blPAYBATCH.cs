@@ -48,7 +48,7 @@ namespace S1.Business
 
         // A SUM comes back typed by its values (whole sums as integers); the grid writes decimal
         // totals into the column, so it is made Decimal.
-        internal static DataTable Money(DataTable dt, string column)
+        private static DataTable Money(DataTable dt, string column)
         {
             DataTable dtMoney = dt.Clone();
             dtMoney.Columns[column].DataType = typeof(decimal);

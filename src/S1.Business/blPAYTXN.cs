@@ -112,7 +112,11 @@ namespace S1.Business
         // Every transaction of the batch goes; the batch stays.
         public bool TransDeleteByIxBatchno(long batchNo)
         {
-            return Trans(tran => DeleteTxns(tran, "BatchNo", batchNo) >= 0);
+            return Trans(tran =>
+            {
+                DeleteTxns(tran, "BatchNo", batchNo);
+                return true;
+            });
         }
 
         // Deletes the transactions whose column (TxnNo or BatchNo) holds the key, with their

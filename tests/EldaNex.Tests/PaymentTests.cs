@@ -75,8 +75,7 @@ namespace EldaNex.Tests
             string[] cols = table == "WHT"
                 ? new[] { "ID", "WhtNo", "TxnNo", "WhtAmount", "WhtIncomeType", "WhtIncomeDesc", "WhtDeductRate", "WhtBaseAmount", "Action" }
                 : new[] { "ID", "InvNo", "TxnNo", "InvoiceNo", "InvAmount", "InvDate", "InvDesc", "PONo", "VatAmount", "WhtAmount", "PrintLanguage", "Action" };
-            foreach (string c in cols) dt.Columns.Add(c, c == "InvDate" ? typeof(DateTime) : c.EndsWith("No") && c != "InvoiceNo" && c != "PONo" || c == "ID" ? typeof(long)
-                : c.Contains("Amount") || c == "WhtDeductRate" ? typeof(decimal) : typeof(string));
+            for (int i = 0; i < cols.Length; i++) dt.Columns.Add(cols[i], rows[0][i].GetType());
             foreach (object[] r in rows) dt.Rows.Add(r);
             return dt;
         }
@@ -228,9 +227,9 @@ namespace EldaNex.Tests
                 "2,x,CSV-2,05/01/2026,x,0,0,0,800,x,0,x,x,x,x,x,0105551000033,ชื่อ,Name,x,x" }, Encoding.GetEncoding("TIS-620"));
             long b1 = Batch(Tomorrow, "CSV");
             Import(new ClassRead2csv(), csv, b1);
-            Assert.Equal("MCL|0105551000022|บริษัท กรุงเทพค้าส่ง จำกัด|002|2223334445||||1500.25|CSV-1|0|15.00|0|0.00|E||\n" +
-                "MCP|0105551000033|ห้างหุ้นส่วน ชลบุรีการช่าง|||0010|C|A|800.00|CSV-2|0|0.00|0|0.00|C||",
-                Strip(Payments(b1)));
+            Assert.Equal("MCL|0105551000022|0105551000022|บริษัท กรุงเทพค้าส่ง จำกัด|002|2223334445||||1500.25|CSV-1|0|15.00|0|0.00|E||\n" +
+                "MCP|0105551000033|0105551000033|ห้างหุ้นส่วน ชลบุรีการช่าง|||0010|C|A|800.00|CSV-2|0|0.00|0|0.00|C||",
+                Payments(b1));
 
             // F4: first sheet from row 3; 5 Cust. Ref, 7-9 WHT descriptions, 10-12 bases, 13-15
             // amounts, 16-18 rates, 22 vendor code, 23 tax ID, 26 Thai name, 33 tax type, 55 amount.
@@ -253,15 +252,9 @@ namespace EldaNex.Tests
             using (FileStream fs = File.Create(xls)) wb.Write(fs);
             long b2 = Batch(Tomorrow, "XLS");
             Import(new ClassRead2xls(), xls, b2);
-            Assert.Equal("DCP|0105551000011|บริษัท สยามพาณิชย์ จำกัด|014|1112223338||||990.00|XLS-1|1|10.00|0|0.00|E|6:10.00:1000.00|\n" +
-                "MCL|0105551000022|บริษัท กรุงเทพค้าส่ง จำกัด|002|2223334445||||485.00|XLS-2|2|15.00|0|0.00|E|6:6.00:200.00,6:9.00:300.00|",
-                Strip(Payments(b2)));
-        }
-
-        // The tax ID column (PNtax) of Payments, dropped where readers fill it differently.
-        static string Strip(string rows)
-        {
-            return string.Join("\n", rows.Split('\n').Select(r => { var f = r.Split('|').ToList(); f.RemoveAt(2); return string.Join("|", f); }));
+            Assert.Equal("DCP|0105551000011|0105551000011|บริษัท สยามพาณิชย์ จำกัด|014|1112223338||||990.00|XLS-1|1|10.00|0|0.00|E|6:10.00:1000.00|\n" +
+                "MCL|0105551000022|0105551000022|บริษัท กรุงเทพค้าส่ง จำกัด|002|2223334445||||485.00|XLS-2|2|15.00|0|0.00|E|6:6.00:200.00,6:9.00:300.00|",
+                Payments(b2));
         }
 
         [Fact]
