@@ -135,6 +135,16 @@ namespace S1.Business
                 }
             }
         }
+
+        // A display column filled as Jet's "code & ' ' & text" alias was. It is a plain column: the
+        // combos bind DisplayMember = Columns[name].ToString(), which for a computed column would
+        // add its expression to the name.
+        protected static DataTable Display(DataTable dt, string name, string code, string sep, string text)
+        {
+            dt.Columns.Add(name, typeof(string));
+            foreach (DataRow dr in dt.Rows) dr[name] = dr[code] + sep + dr[text];
+            return dt;
+        }
         #endregion [ Fill / Execute ]
 
         #region [ Search ]

@@ -18,22 +18,13 @@ namespace S1.Business
         // The bank combos: BANK_Code is the value, nameTH (code and Thai name) the display.
         public DataTable SelectAllBankCode()
         {
-            return NameTH(Fill("SELECT BANK_Code, BANK_ThaiName FROM BANKCODE ORDER BY BANK_Code"));
+            return Display(Fill("SELECT BANK_Code, BANK_ThaiName FROM BANKCODE ORDER BY BANK_Code"), "nameTH", "BANK_Code", " ", "BANK_ThaiName");
         }
 
         // The corporate account form asks for the house bank "014" only.
         public DataTable SelectAllBankCode(string bankCode)
         {
-            return NameTH(Fill("SELECT BANK_Code, BANK_ThaiName FROM BANKCODE WHERE BANK_Code = ? ORDER BY BANK_Code", bankCode));
-        }
-
-        // A plain column, as Jet's alias was: the combos bind Columns["nameTH"].ToString(), which
-        // for a computed column would add its expression to the name.
-        private static DataTable NameTH(DataTable dt)
-        {
-            dt.Columns.Add("nameTH", typeof(string));
-            foreach (DataRow dr in dt.Rows) dr["nameTH"] = dr["BANK_Code"] + " " + dr["BANK_ThaiName"];
-            return dt;
+            return Display(Fill("SELECT BANK_Code, BANK_ThaiName FROM BANKCODE WHERE BANK_Code = ? ORDER BY BANK_Code", bankCode), "nameTH", "BANK_Code", " ", "BANK_ThaiName");
         }
 
         public DataTable SelectAll(bool all, string fields, string search, string matchType, string searchFields, string scope, string orderBy, string orderDir)

@@ -14,17 +14,14 @@ namespace S1.Business
             return Fill("SELECT * FROM COMACCOUNTUSERID WHERE ComNo = ? AND UserNo = ? AND AccountNo = ?", comNo, userNo, accountNo);
         }
 
-        // The company's accounts that the user holds; AccName is the list's display text, a plain
-        // column (see blCOMPANY.SelectAllComCode).
+        // The company's accounts that the user holds; AccName is the list's display text.
         public DataTable SelectByPkComAccUser_AccNo(long comNo, long userNo)
         {
             DataTable dt = Fill("SELECT [COM_ACCOUNT].AccountNo, [COM_ACCOUNT].AccountName, [COM_ACCOUNT].RecNo " +
                 "FROM [COM_ACCOUNT] INNER JOIN COMACCOUNTUSERID ON ([COM_ACCOUNT].ComNo = COMACCOUNTUSERID.ComNo " +
                 "AND [COM_ACCOUNT].AccountNo = COMACCOUNTUSERID.AccountNo) " +
                 "WHERE [COM_ACCOUNT].ComNo = ? AND COMACCOUNTUSERID.UserNo = ? ORDER BY [COM_ACCOUNT].AccountNo", comNo, userNo);
-            dt.Columns.Add("AccName", typeof(string));
-            foreach (DataRow dr in dt.Rows) dr["AccName"] = dr["AccountNo"] + "  " + dr["AccountName"];
-            return dt;
+            return Display(dt, "AccName", "AccountNo", "  ", "AccountName");
         }
 
         // Users of the account's company that do not hold the account (accountRecNo is

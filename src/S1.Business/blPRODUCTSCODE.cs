@@ -25,8 +25,7 @@ namespace S1.Business
         // display of the corporate account form.
         public DataTable SelectByProductType(string productType)
         {
-            return Description(Fill("SELECT ProductCode, ProductDetail FROM PRODUCTSCODE WHERE ProductType LIKE ? ORDER BY ProductCode",
-                "%" + productType + "%"));
+            return SelectByProductType(productType, false, true);
         }
 
         // Transfer codes for the house bank (sameBank) or for other banks; noBankFilter drops
@@ -34,16 +33,8 @@ namespace S1.Business
         public DataTable SelectByProductType(string productType, bool sameBank, bool noBankFilter)
         {
             string strBank = noBankFilter ? "" : sameBank ? " AND ProductSameSCB <> 0" : " AND ProductOtherSCB <> 0";
-            return Description(Fill("SELECT ProductCode, ProductDetail FROM PRODUCTSCODE WHERE ProductType LIKE ?" + strBank + " ORDER BY ProductCode",
-                "%" + productType + "%"));
-        }
-
-        // A plain column (see blBANKCODE.NameTH).
-        private static DataTable Description(DataTable dt)
-        {
-            dt.Columns.Add("Description", typeof(string));
-            foreach (DataRow dr in dt.Rows) dr["Description"] = dr["ProductCode"] + "  " + dr["ProductDetail"];
-            return dt;
+            return Display(Fill("SELECT ProductCode, ProductDetail FROM PRODUCTSCODE WHERE ProductType LIKE ?" + strBank + " ORDER BY ProductCode",
+                "%" + productType + "%"), "Description", "ProductCode", "  ", "ProductDetail");
         }
 
         public DataTable SelectAll(bool all, string fields, string search, string matchType, string searchFields, string scope, string orderBy, string orderDir)
