@@ -16,12 +16,6 @@ namespace EldaNex
     {
         public string strExcelFx = "";
 
-        // The worker under its .xls name.
-        public bool WriteXLS()
-        {
-            return WriteXLSX();
-        }
-
         protected override void Write(DataTable dt)
         {
             if (strExcelFx != "webui")

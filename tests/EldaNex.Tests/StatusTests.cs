@@ -223,7 +223,7 @@ namespace EldaNex.Tests
             {
                 string path = Path.Combine(db.Folder, table + ".xlsx");
                 bool done = table == "Table3"
-                    ? Worker(new ClassWrite1xls { dsSource = ds, strTableName = table, strFileName = path, strExcelFx = "office" }).WriteXLS()
+                    ? Worker(new ClassWrite1xls { dsSource = ds, strTableName = table, strFileName = path, strExcelFx = "office" }).WriteXLSX()
                     : Worker(new ClassWrite1xlsx { dsSource = ds, strTableName = table, strFileName = path }).WriteXLSX();
                 Assert.True(done);
                 using (ExcelPackage pkg = new ExcelPackage(new FileInfo(path)))
