@@ -138,7 +138,13 @@ namespace EldaNex
                 return "User-ID '" + strUserID + "' not found.";
             DataRow drUSERID = dtUSERID.Rows[0];
             if (drUSERID["Pwd"].ToString() != myCryptAsym.EncryptAsym(strPassword))
+            {
+                // The miss is counted for the Lock box of the User-ID screen; a live session
+                // elsewhere keeps its terminal and session-id.
+                cblUSERID.UpdateLogIn_LogOut(Flag(drUSERID, "Busy"), (drUSERID["CountMissing"] == DBNull.Value ? 0 : Convert.ToInt32(drUSERID["CountMissing"])) + 1, DateTime.Now,
+                    drUSERID["SessionTerminal"].ToString(), drUSERID["SessionID"].ToString(), drUSERID["LogOnName"].ToString());
                 return "Invalid password.";
+            }
             if (Flag(drUSERID, "Disable"))
                 return "User-ID '" + strUserID + "' is disabled.";
             if (Flag(drUSERID, "Lock"))

@@ -769,6 +769,8 @@ namespace EldaNex
 		{
 			frmSwitch fs = new frmSwitch();
 			fs.ShowDialog();
+			// Mono raises no Activated when the dialog closes: the status bar is written here.
+			this.frmMain_Activated(this, System.EventArgs.Empty);
 		}
 
 		private void menuExit_Click(object sender, System.EventArgs e)
@@ -833,9 +835,9 @@ namespace EldaNex
 			fsa.ShowDialog();
 
 			// The Corporate ID screen can ask the whole application to end, for example after the
-			// company profile it depends on changes.
+			// company profile it depends on changes. Closing raises FormClosed, which logs off.
 			if (fsa.Teminate)
-				Application.Exit();
+				this.Close();
 
 		}
 

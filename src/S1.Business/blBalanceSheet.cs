@@ -31,10 +31,16 @@ namespace S1.Business
             return Fill("SELECT * FROM [BalanceSheet] WHERE " + where + " AND BalanceDate BETWEEN ? AND ? ORDER BY BalanceDate, DebitAccount, ID", values.ToArray());
         }
 
-        // A day of the company that END-DAY has already closed is locked.
+        // END-DAY is locked when the company has closed days and no status came in after the newest
+        // of them: there is nothing left to close. A newer status unlocks it, and ClassDbEndDay1
+        // then closes the days after the newest one. The day asked (the first of the log) is
+        // closed whenever any day is.
         public bool CheckLock(string comCode, DateTime date)
         {
-            return Fill("SELECT ID FROM [BalanceSheet] WHERE COMcode = ? AND BalanceDate = ?", comCode, DateText(date)).Rows.Count > 0;
+            object newest = Fill("SELECT MAX(BalanceDate) FROM [BalanceSheet] WHERE COMcode = ?", comCode).Rows[0][0];
+            if (newest == DBNull.Value) { return false; }
+            return Fill("SELECT ID FROM [PaymentTracking] WHERE COMcode = ? AND LastupdateStatus >= ?", comCode,
+                DateText(Convert.ToDateTime(newest).AddDays(1))).Rows.Count == 0;
         }
     }
 }

@@ -36,7 +36,14 @@ namespace EldaNex.Tests
         [Fact]
         public void WrongPasswordUnknownDisabledAndLockedUsersAreRefused()
         {
+            // A miss is counted for the User-ID screen's Lock box; another terminal's live
+            // session stays, and the next good log-on sets the count back to 0.
+            db.Sql("UPDATE USERID SET Busy = 1, SessionTerminal = 'PC2', SessionID = 'S2'");
             Assert.Equal("Invalid password.", LogOn("ADMIN", "wrong"));
+            Assert.Equal("Invalid password.", LogOn("ADMIN", "wrong"));
+            Assert.Equal("2|1|PC2|S2", db.Sql("SELECT CountMissing || '|' || Busy || '|' || SessionTerminal || '|' || SessionID FROM USERID"));
+            Assert.Equal("", LogOn("admin", "admin"));
+            Assert.Equal("0", db.Sql("SELECT CountMissing FROM USERID"));
             Assert.Contains("not found", LogOn("nobody", "admin"));
             db.Sql("UPDATE USERID SET Disable = 1");
             Assert.Contains("disabled", LogOn("ADMIN", "admin"));

@@ -256,12 +256,17 @@ namespace EldaNex.Tests
                 + "2026-01-06 2/1000 1/300 0/0 0/0 1/300 1/700 1/700 1/500 1/500 1/700 0/0",
                 Sheet(Acc, "Pay", "TRFfail", "BNT", "DCP", "MCL", "CHQ", "CHQc", "Delivery", "CountPaid", "Paid", "CHQreject"));
             Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            // Nothing came in after the 6th: a second END DAY is refused.
             Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
 
-            // The next END DAY goes on from the stored last day with its balances.
-            db.Sql("INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'DDP', 'C', 40);");
+            // A status of the 7th unlocks it, and END DAY closes just the 7th, going on from the
+            // stored last day with its balances.
+            db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'DDP', 'C', 40, 'P', '2026-01-07 10:00:00');
+                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'P', '2026-01-07 10:00:00');");
+            Assert.False(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
             Assert.True(EndDay(new DateTime(2026, 1, 7)));
-            Assert.EndsWith("2026-01-07 3/1240 2/740 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500\n2026-01-07 3/1240 2/740 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
         }
 
         [Fact]
