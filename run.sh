@@ -12,6 +12,8 @@ fi
 mkdir -p files/input files/output files/report "$HOME/.fonts"
 # The PDF writers load micross.ttf from the fonts folder: a Thai TrueType font stands in for it.
 [ -f "$HOME/.fonts/micross.ttf" ] || cp /usr/share/fonts/truetype/tlwg/Loma.ttf "$HOME/.fonts/micross.ttf"
+# The forms' Microsoft Sans Serif is drawn with that Thai font too (fonts.conf).
+export FONTCONFIG_FILE="$PWD/fonts.conf"
 export MONO_IOMAP=all
 # No X input method: Mono's XIM set-up crashed now and then under Xvfb (in XCreateIC).
 export MONO_WINFORMS_XIM_STYLE=disabled
