@@ -204,9 +204,9 @@ INSERT INTO [COM_ACCOUNT] (ComNo, AccountNo, BankCode, BranchCode, AccountName, 
 INSERT INTO COMACCOUNTUSERID (ComNo, AccountNo, UserNo) VALUES (1, '1234567896', 1);
 
 -- Reference rows for the combo boxes.
-INSERT INTO BANKCODE VALUES ('014', 'ธนาคารไทยพาณิชย์', 'Siam Commercial Bank', 'SCB', '10', '4', '1', '', 0, '0', '2026-01-01');
-INSERT INTO BANKCODE VALUES ('002', 'ธนาคารกรุงเทพ', 'Bangkok Bank', 'BBL', '10', '4', '1', '', 0, '0', '2026-01-01');
-INSERT INTO BANKCODE VALUES ('004', 'ธนาคารกสิกรไทย', 'Kasikornbank', 'KBANK', '10', '4', '1', '', 0, '0', '2026-01-01');
+INSERT INTO BANKCODE VALUES ('014', 'ธนาคารลอร์วีรา', 'LORVIRA Bank', 'LORVIRA', '10', '4', '1', '', 0, '0', '2026-01-01');
+INSERT INTO BANKCODE VALUES ('002', 'ธนาคารนครทอง', 'Nakhon Thong Bank', 'NTB', '10', '4', '1', '', 0, '0', '2026-01-01');
+INSERT INTO BANKCODE VALUES ('004', 'ธนาคารสายรุ้ง', 'Sairung Bank', 'SRB', '10', '4', '1', '', 0, '0', '2026-01-01');
 INSERT INTO PRODUCTSCODE VALUES ('DCP', 'Direct Credit', 'E', 1, 0);
 INSERT INTO PRODUCTSCODE VALUES ('MCL', 'Media Clearing', 'E', 0, 1);
 INSERT INTO PRODUCTSCODE VALUES ('BNT', 'BAHTNET', 'E', 0, 1);

@@ -87,23 +87,23 @@ namespace EldaNex.Tests
         [Fact]
         public void BankCodeFindAddEditDelete()
         {
-            Assert.True(Ok(Open(new frmBankCode(), "ADD", null), "txtBankCode", "006", "txtThaiName", "ธนาคารกรุงไทย",
-                "txtEngName", "Krung Thai Bank", "txtShortName", "KTB", "txtAccLength", "10,12", "txtAccPosition", "0123456789",
+            Assert.True(Ok(Open(new frmBankCode(), "ADD", null), "txtBankCode", "006", "txtThaiName", "ธนาคารเมฆขาว",
+                "txtEngName", "Mek Khao Bank", "txtShortName", "MKB", "txtAccLength", "10,12", "txtAccPosition", "0123456789",
                 "txtBrnPosition", "123", "txtFixBrnCode", "0001", "txtFillAccDigit", "1", "txtFillAccCharacter", "0"));
             Assert.Equal(new[] { "002", "004", "006", "014" }, Find("BANK", ""));
-            Assert.Equal(new[] { "006" }, Find("BANK", "krung thai"));
-            Assert.Equal(new[] { "002", "004", "014" }, Find("BANK", "KTB", 1));
+            Assert.Equal(new[] { "006" }, Find("BANK", "mek khao"));
+            Assert.Equal(new[] { "002", "004", "014" }, Find("BANK", "MKB", 1));
 
             Form f = Open(new frmBankCode(), "EDIT", "006");
             Assert.Equal("10,12", Text(f, "txtAccLength"));
             Assert.Equal("1", Text(f, "txtFillAccDigit"));
-            Assert.True(Ok(f, "txtBankCode", "066", "txtShortName", "KTB2"));
-            Assert.Equal("066|KTB2|10,12|123|0001|1|0", db.Sql("SELECT BANK_Code, BANK_ShortName, BANK_AccLength, BANK_BrnPosition, " +
+            Assert.True(Ok(f, "txtBankCode", "066", "txtShortName", "MKB2"));
+            Assert.Equal("066|MKB2|10,12|123|0001|1|0", db.Sql("SELECT BANK_Code, BANK_ShortName, BANK_AccLength, BANK_BrnPosition, " +
                 "BANK_FixBranchCode, BANK_FillAccDigit, BANK_FillAccCharacter FROM BANKCODE WHERE BANK_Code LIKE '0%6'"));
 
             Assert.True(new blBANKCODE().DeleteByPkBankCode("066"));
             Assert.Equal(new[] { "002", "004", "014" }, Find("BANK", ""));
-            Assert.Equal("014 ธนาคารไทยพาณิชย์", new blBANKCODE().SelectAllBankCode("014").Rows.Cast<DataRow>().Single()["nameTH"]);
+            Assert.Equal("014 ธนาคารลอร์วีรา", new blBANKCODE().SelectAllBankCode("014").Rows.Cast<DataRow>().Single()["nameTH"]);
         }
 
         [Fact]
@@ -144,6 +144,13 @@ namespace EldaNex.Tests
                 "txtDescTh", "สาขาเชียงใหม่", "txtClearingHouse", "0050", "txtPayType", "CX"));
             Assert.Equal(new[] { "0010", "0111", "0200" }, Find("LOCATIONS", ""));
             Assert.Equal(new[] { "0200" }, Find("LOCATIONS", "chiang"));
+            // frmPayTxn and frmVendorMaster list the locations that serve a pay type by any letter
+            // of ProductType: seed 0010 serves "CXO", 0111 "C"; sorted on DescTh.
+            Func<string, string[]> payType = t => Codes(new blPickupLocation().SelectAll(false, "Code, DescEn, DescTh, ClearingHouse, ProductType",
+                t, "Like", "ProductType", "Wide", "DescTh", "ASC"));
+            Assert.Equal(new[] { "0111", "0200", "0010" }, payType("C"));
+            Assert.Equal(new[] { "0200", "0010" }, payType("X"));
+            Assert.Empty(payType("E"));
 
             Form f = Open(new frmMasterLocation(), "EDIT", "0200");
             Assert.Equal("CX", Text(f, "txtPayType"));
@@ -196,26 +203,9 @@ namespace EldaNex.Tests
                 // Cheque codes: a type of several letters is found by each of its letters.
                 Assert.Equal(new[] { "CCP", "DDP", "MCP" }, List(f, "cbbChqCodeSameArea"));
                 Assert.Equal(new[] { "014" }, List(f, "cbbBankCode"));
-                Assert.Equal("014 ธนาคารไทยพาณิชย์", Shown(f, "cbbBankCode", 0));
+                Assert.Equal("014 ธนาคารลอร์วีรา", Shown(f, "cbbBankCode", 0));
                 Assert.Equal(new[] { "0010" }, List(f, "cbbAccClearingHouse"));
             }
-        }
-
-        [Fact]
-        public void PickupLocationsAreFoundByAnyLetterOfTheirProductType()
-        {
-            const string fields = "Code, DescEn, DescTh, ClearingHouse, ProductType";
-            blPickupLocation bl = new blPickupLocation();
-            // frmPayTxn / frmVendorMaster: seed 0010 serves "CXO", 0111 serves "C"; sorted on DescTh.
-            Assert.Equal(new[] { "0111", "0010" }, Codes(bl.SelectAll(false, fields, "C", "Like", "ProductType", "Wide", "DescTh", "ASC")));
-            Assert.Equal(new[] { "0010" }, Codes(bl.SelectAll(false, fields, "X", "Like", "ProductType", "Wide", "DescTh", "ASC")));
-            Assert.Empty(Codes(bl.SelectAll(false, fields, "E", "Like", "ProductType", "Wide", "DescTh", "ASC")));
-            Assert.Equal(2, bl.SelectAll(true, fields, "", "Like", "ProductType", "Wide", "DescTh", "ASC").Rows.Count);
-            // ClassCommon's cheque rule: a location in the account's clearing house (0010) takes
-            // the same-area code MCP, any other the other-area code DDP.
-            db.Sql("INSERT INTO PickupLocation VALUES ('0300', 'Korat', 'โคราช', '0030', 'OX')");
-            Assert.Equal("MCP", ClassCommon.SetProductCode(1, "1234567896", "o", false, "0010", 1000m));
-            Assert.Equal("DDP", ClassCommon.SetProductCode(1, "1234567896", "O", false, "0300", 1000m));
         }
 
         string[] Column(string sql) { return db.Sql(sql).Split('\n'); }
@@ -232,7 +222,7 @@ namespace EldaNex.Tests
                 Assert.Equal(Column("SELECT Code FROM Charges ORDER BY Code"), List(f, "cbbCharge"));
                 Assert.Equal(Column("SELECT Code FROM Advices ORDER BY Code"), List(f, "cbbAdvice"));
                 Assert.Equal(Column("SELECT BANK_Code FROM BANKCODE ORDER BY BANK_Code"), List(f, "cbbBankCode"));
-                Assert.Equal("002 ธนาคารกรุงเทพ", Shown(f, "cbbBankCode", 0));
+                Assert.Equal("002 ธนาคารนครทอง", Shown(f, "cbbBankCode", 0));
                 Assert.Equal(Column("SELECT Code FROM DeliveryMode ORDER BY Code"), List(f, "cbbDeliveryMode"));
                 Assert.Equal(Column("SELECT Code FROM ExchangeDocs ORDER BY Code"), List(f, "cbbExchangeDocs"));
                 // Locations serving pay type X: 0010 ("CXO") and 0300 ("OX"), sorted on DescTh.

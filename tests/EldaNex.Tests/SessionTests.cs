@@ -73,12 +73,20 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void AboutOpensAndCloses()
+        public void AboutShowsTheVersionAndTheKeysOfConfigXml()
         {
+            // frmMain reads the keys of config.xml into RegisterKey and LicenseKey.
+            string config = System.IO.Path.Combine(db.Folder, "config.xml");
+            System.IO.File.WriteAllText(config, System.IO.File.ReadAllText(System.IO.Path.Combine(TestDb.Root, "config.xml"))
+                .Replace("<register key=\"\"", "<register key=\"R-100\"").Replace("<license key=\"\"", "<license key=\"L-200\""));
+            Assert.True(ConfigXML.ReadXmlConfig(config));
+            frmMain.RegisterKey = ConfigXML.strRegister_Key;
+            frmMain.LicenseKey = ConfigXML.strLicense_Key;
             using (frmAbout fa = new frmAbout())
             {
                 fa.Show();
-                Assert.True(fa.Visible);
+                Assert.Equal("EldaNex " + typeof(frmAbout).Assembly.GetName().Version + "\r\n\r\nRegister : R-100\r\nLicense : L-200",
+                    fa.Controls["lblAbout"].Text);
                 fa.Close();
             }
         }

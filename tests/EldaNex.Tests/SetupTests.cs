@@ -259,9 +259,18 @@ namespace EldaNex.Tests
             Assert.Equal("2222222228  Second account", Column(accounts, "AccName"));
             Assert.Equal("", Column(cau.SelectByPkComAccUser_AccNo(comNo, 1), "AccName"));
 
+            Assert.Equal(1, cau.SelectByPkComAccUser_AccNo(comNo, userNo, "2222222228").Rows.Count);
+            Assert.Equal(0, cau.SelectByPkComAccUser_AccNo(1, userNo, "1234567896").Rows.Count);
+
             Assert.Equal("", LogOn("clerk1", "pw1"));
             Assert.Equal("ELDA02", frmMain.CompanyCode);
             Assert.Equal("2222222228", frmMain.CompanyDebitAccount);
+
+            // Taken off the company, the user loses its accounts there; ADMIN keeps his.
+            Assert.True(cu.TransInsertPkComcode(comNo, Assigned(1, 1)));
+            Assert.Equal(0, cau.SelectByPkComAccUser_AccNo(comNo, userNo).Rows.Count);
+            Assert.Equal("ELDA01", Column(cu.SelectByPkLogOnName("CLERK1"), "COMcode"));
+            Assert.Equal(1, cau.SelectByPkComAccUser_AccNo(1, 1).Rows.Count);
         }
 
         [Fact]
@@ -303,29 +312,6 @@ namespace EldaNex.Tests
                 Assert.Equal(t + ":ELDANEW,OTHER", t + ":" + db.Sql("SELECT COMcode FROM " + t + " ORDER BY COMcode").Replace("\n", ","));
             Assert.Equal("ELDANEW", bl.SelectByIx(1).Rows[0]["COMcode"]);
             Assert.Equal(1, new blCOMACCOUNT().SelectByPk(1, "1234567896").Rows.Count);
-        }
-
-        [Fact]
-        public void UserSeesOnlyTheAccountsHeHoldsOfCompaniesAssignedToHim()
-        {
-            long recNo2 = AddAccount(1, "2222222228", "Second account");
-            long userNo = AddUser("CLERK1", "pw1");
-            blCOMACCOUNTUSERID cau = new blCOMACCOUNTUSERID();
-            Assert.Equal("ADMIN", Column(cau.SelectByPkComAccUser_Left(recNo2), "LogOnName"));
-
-            new blCOMUSERID().TransInsertPkUserno(userNo, Assigned(1, 1));
-            cau.TransInsertPkComAccUser(recNo2, Assigned(0, userNo));
-            Assert.Equal("2222222228", Column(cau.SelectByPkComAccUser_AccNo(1, userNo), "AccountNo"));
-            Assert.Equal("1234567896", Column(cau.SelectByPkComAccUser_AccNo(1, 1), "AccountNo"));
-            Assert.Equal(1, cau.SelectByPkComAccUser_AccNo(1, userNo, "2222222228").Rows.Count);
-            Assert.Equal(0, cau.SelectByPkComAccUser_AccNo(1, userNo, "1234567896").Rows.Count);
-            Assert.Equal(0, cau.SelectByPkComAccUser_AccNo(2, userNo, "2222222228").Rows.Count);
-
-            // Taken off the company, the user loses its accounts; ADMIN keeps his.
-            new blCOMUSERID().TransInsertPkComcode(1, Assigned(1, 1));
-            Assert.Equal(0, cau.SelectByPkComAccUser_AccNo(1, userNo).Rows.Count);
-            Assert.Equal(1, cau.SelectByPkComAccUser_AccNo(1, 1).Rows.Count);
-            Assert.Equal("", Column(new blCOMUSERID().SelectByPkLogOnName("CLERK1"), "COMcode"));
         }
     }
 }

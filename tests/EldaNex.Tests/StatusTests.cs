@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using OfficeOpenXml;
 using S1.Business;
 using Xunit;
 
@@ -207,11 +206,12 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void ExportsWriteTheGridsRowsToXlsx()
+        public void ExportsWriteTheThreeListsAndKeepDatesAndNumbers()
         {
             Seed();
             Assert.True(EndDay(new DateTime(2026, 1, 6)));
-            // frmPayStatus keeps the three lists in its DataSet as Table1, Table2 and Table3.
+            // frmPayStatus keeps the three lists in its DataSet as Table1, Table2 and Table3; the
+            // balance sheet goes through ClassWrite1xls as "office".
             DataSet ds = new DataSet();
             DataTable[] lists = { Status(), Tracking(), new blBalanceSheet().SelectAllRight(1, 1, "ELDA01", Acc) };
             for (int i = 0; i < 3; i++)
@@ -226,14 +226,13 @@ namespace EldaNex.Tests
                     ? Worker(new ClassWrite1xls { dsSource = ds, strTableName = table, strFileName = path, strExcelFx = "office" }).WriteXLSX()
                     : Worker(new ClassWrite1xlsx { dsSource = ds, strTableName = table, strFileName = path }).WriteXLSX();
                 Assert.True(done);
-                using (ExcelPackage pkg = new ExcelPackage(new FileInfo(path)))
-                {
-                    ExcelWorksheet ws = pkg.Workbook.Worksheets[1];
-                    Assert.Equal(ds.Tables[table].Rows.Count + 1, ws.Dimension.End.Row);
-                    Assert.Equal(ds.Tables[table].Columns.Count, ws.Dimension.End.Column);
-                    Assert.Equal("DebitAccount|" + Acc, ws.Cells[1, 3].Text + "|" + ws.Cells[ws.Dimension.End.Row, 3].Text);
-                }
+                object[][] rows = VendorTests.ReadBack(path);
+                Assert.Equal(ds.Tables[table].Rows.Count + 1, rows.Length);
+                Assert.Equal(ds.Tables[table].Columns.Count, rows[0].Length);
+                Assert.Equal("DebitAccount|" + Acc, rows[0][2] + "|" + rows[rows.Length - 1][2]);
             }
+            object[] day1 = VendorTests.ReadBack(Path.Combine(db.Folder, "Table3.xlsx"))[1];
+            Assert.Equal(new object[] { new DateTime(2026, 1, 5), 1d, 500d }, new[] { day1[3], day1[24], day1[25] });
         }
 
         [Fact]

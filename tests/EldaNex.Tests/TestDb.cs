@@ -20,6 +20,17 @@ namespace EldaNex.Tests
 
         public static TestDb Current;
 
+        // As run.sh sets them: no X input method (Mono's set-up crashed now and then under Xvfb),
+        // and the Thai font that stands in for micross.ttf, which the PDF writers load.
+        static TestDb()
+        {
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
+            string fonts = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+            Directory.CreateDirectory(fonts);
+            if (!System.IO.File.Exists(Path.Combine(fonts, "micross.ttf")))
+                System.IO.File.Copy("/usr/share/fonts/truetype/tlwg/Loma.ttf", Path.Combine(fonts, "micross.ttf"));
+        }
+
         public TestDb()
         {
             Current = this;

@@ -277,7 +277,7 @@ namespace EldaNex.Tests
             Assert.Equal("Close", writer.senderCancel.Text);
         }
 
-        static object[][] ReadBack(string file)
+        internal static object[][] ReadBack(string file)
         {
             using (FileStream fs = File.OpenRead(file))
             {
@@ -305,7 +305,9 @@ namespace EldaNex.Tests
             DataSet ds = new DataSet();
             ds.Tables.Add(grid);
 
+            // The report goes over a file already there.
             string xlsx = Path.Combine(db.Folder, "vendors.xlsx"), xls = Path.Combine(db.Folder, "vendors.xls");
+            File.WriteAllText(xlsx, "old");
             Write(new ClassWrite1xlsx(), ds, xlsx);
             Write(new ClassWrite1xls { strExcelFx = "webui" }, ds, xls);
             foreach (string file in new[] { xlsx, xls })
@@ -315,34 +317,6 @@ namespace EldaNex.Tests
                 Assert.Equal(new object[] { "RecNo", "PNcode", "PNname_th" }, rows[0].Take(3));
                 Assert.Equal(new object[] { 1d, "V001", "Transfer" }, rows[1].Take(3));
                 Assert.Equal(new object[] { 2d, "V002", "Cheque", "Cheque EN", "1234567890123", "53", "C", "ELDA01", "MCP" }, rows[2].Take(9));
-            }
-        }
-
-        [Fact]
-        public void WritersKeepNumbersAsNumbersAndDatesAsDatesAndOfficeWritesXlsx()
-        {
-            DataTable dt = new DataTable("Table3");
-            dt.Columns.Add("Account", typeof(string));
-            dt.Columns.Add("BalanceDate", typeof(DateTime));
-            dt.Columns.Add("Total", typeof(long));
-            dt.Columns.Add("Amount", typeof(decimal));
-            dt.Columns.Add("Lock", typeof(bool));
-            dt.Rows.Add("1234567896", new DateTime(2026, 1, 10), 3L, 1234.5m, true);
-            dt.Rows.Add("1234567896", DBNull.Value, 0L, 0m, false);
-            DataSet ds = new DataSet();
-            ds.Tables.Add(dt);
-
-            string[] files = { Path.Combine(db.Folder, "b.xlsx"), Path.Combine(db.Folder, "b.xls"), Path.Combine(db.Folder, "c.xlsx") };
-            Write(new ClassWrite1xls { strExcelFx = "office" }, ds, files[0]);
-            Write(new ClassWrite1xls { strExcelFx = "webui" }, ds, files[1]);
-            File.WriteAllText(files[2], "old");
-            Write(new ClassWrite1xlsx(), ds, files[2]);
-            foreach (string file in files)
-            {
-                object[][] rows = ReadBack(file);
-                Assert.Equal(new object[] { "Account", "BalanceDate", "Total", "Amount", "Lock" }, rows[0]);
-                Assert.Equal(new object[] { "1234567896", new DateTime(2026, 1, 10), 3d, 1234.5d, true }, rows[1]);
-                Assert.Equal(new object[] { "1234567896", null, 0d, 0d, false }, rows[2]);
             }
         }
     }
