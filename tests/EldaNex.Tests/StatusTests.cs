@@ -230,9 +230,9 @@ namespace EldaNex.Tests
                 Assert.Equal(ds.Tables[table].Rows.Count + 1, rows.Length);
                 Assert.Equal(ds.Tables[table].Columns.Count, rows[0].Length);
                 Assert.Equal("DebitAccount|" + Acc, rows[0][2] + "|" + rows[rows.Length - 1][2]);
+                if (table == "Table3")
+                    Assert.Equal(new object[] { new DateTime(2026, 1, 5), 1d, 500d }, new[] { rows[1][3], rows[1][24], rows[1][25] });
             }
-            object[] day1 = VendorTests.ReadBack(Path.Combine(db.Folder, "Table3.xlsx"))[1];
-            Assert.Equal(new object[] { new DateTime(2026, 1, 5), 1d, 500d }, new[] { day1[3], day1[24], day1[25] });
         }
 
         [Fact]
