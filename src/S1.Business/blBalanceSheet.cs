@@ -31,16 +31,22 @@ namespace S1.Business
             return Fill("SELECT * FROM [BalanceSheet] WHERE " + where + " AND BalanceDate BETWEEN ? AND ? ORDER BY BalanceDate, DebitAccount, ID", values.ToArray());
         }
 
-        // END-DAY is locked when the company has closed days and no status came in after the newest
-        // of them: there is nothing left to close. A newer status unlocks it, and ClassDbEndDay1
-        // then closes the days after the newest one. The day asked (the first of the log) is
-        // closed whenever any day is.
+        // END-DAY closes one account: the one whose payment log begins on the day asked (the
+        // screen's From + 1). It is locked when that account has closed days and no status came
+        // in after the newest of them: there is nothing left to close. A newer status unlocks it,
+        // and ClassDbEndDay1 then closes the days after the newest one. Where two accounts of the
+        // company begin on that day, either one with nothing left to close locks it, so that no
+        // day is written twice.
         public bool CheckLock(string comCode, DateTime date)
         {
-            object newest = Fill("SELECT MAX(BalanceDate) FROM [BalanceSheet] WHERE COMcode = ?", comCode).Rows[0][0];
-            if (newest == DBNull.Value) { return false; }
-            return Fill("SELECT ID FROM [PaymentTracking] WHERE COMcode = ? AND LastupdateStatus >= ?", comCode,
-                DateText(Convert.ToDateTime(newest).AddDays(1))).Rows.Count == 0;
+            foreach (DataRow first in Fill("SELECT DebitAccount, MIN(ValueDate) FROM [PaymentTracking] WHERE COMcode = ? GROUP BY DebitAccount", comCode).Rows)
+            {
+                if (first[1] == DBNull.Value || Convert.ToDateTime(first[1]).Date != date.Date) { continue; }
+                object newest = Fill("SELECT MAX(BalanceDate) FROM [BalanceSheet] WHERE COMcode = ? AND DebitAccount = ?", comCode, first[0]).Rows[0][0];
+                if (newest != DBNull.Value && Fill("SELECT ID FROM [PaymentTracking] WHERE COMcode = ? AND DebitAccount = ? AND LastupdateStatus >= ?",
+                    comCode, first[0], DateText(Convert.ToDateTime(newest).AddDays(1))).Rows.Count == 0) { return true; }
+            }
+            return false;
         }
     }
 }

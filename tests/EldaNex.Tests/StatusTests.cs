@@ -165,9 +165,9 @@ namespace EldaNex.Tests
                 SELECT COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus, ProductCode, DeliveryMode, PaymentAmount, BeneficiaryName FROM PaymentStatus ORDER BY ID;");
         }
 
-        static bool EndDay(DateTime to)
+        static bool EndDay(DateTime to, string account = Acc)
         {
-            ClassDbEndDay1 endDay = Worker(new ClassDbEndDay1 { ComAccount = Acc });
+            ClassDbEndDay1 endDay = Worker(new ClassDbEndDay1 { ComAccount = account });
             return endDay.TransEND_DAY("ELDA01", to, "ADMIN", DateTime.Now, "A");
         }
 
@@ -266,6 +266,17 @@ namespace EldaNex.Tests
             Assert.True(EndDay(new DateTime(2026, 1, 7)));
             Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500\n2026-01-07 3/1240 2/740 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
             Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+
+            // END DAY closes one account, the one whose log begins on the day asked. A status of a
+            // second account, whose log begins on the 8th, leaves the first locked (9999999999,
+            // also begun on the 5th, has nothing closed); the second is closed once.
+            db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '2222222229', 'R1', '2026-01-08', 'BNT', '', 250, 'P', '2026-01-08 09:00:00');
+                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '2222222229', 'R1', '2026-01-08', 'P', '2026-01-08 09:00:00');");
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+            Assert.False(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 8)));
+            Assert.True(EndDay(new DateTime(2026, 1, 8), "2222222229"));
+            Assert.Equal("2026-01-08 1/250", Sheet("2222222229", "BNT"));
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 8)));
         }
 
         [Fact]
