@@ -137,18 +137,17 @@ namespace EldaNex
             if (dtUSERID.Rows.Count == 0)
                 return "User-ID '" + strUserID + "' not found.";
             DataRow drUSERID = dtUSERID.Rows[0];
-            if (drUSERID["Pwd"].ToString() != myCryptAsym.EncryptAsym(strPassword))
+            bool bolPwd = drUSERID["Pwd"].ToString() == myCryptAsym.EncryptAsym(strPassword);
+            if (bolPwd && Flag(drUSERID, "Disable"))
+                return "User-ID '" + strUserID + "' is disabled.";
+            if (!bolPwd || Flag(drUSERID, "Lock"))
             {
-                // The miss is counted for the Lock box of the User-ID screen; a live session
-                // elsewhere keeps its terminal and session-id.
+                // A wrong password, or a locked user's try, is counted for the Lock box of the
+                // User-ID screen; a live session elsewhere keeps its terminal and session-id.
                 cblUSERID.UpdateLogIn_LogOut(Flag(drUSERID, "Busy"), (drUSERID["CountMissing"] == DBNull.Value ? 0 : Convert.ToInt32(drUSERID["CountMissing"])) + 1, DateTime.Now,
                     drUSERID["SessionTerminal"].ToString(), drUSERID["SessionID"].ToString(), drUSERID["LogOnName"].ToString());
-                return "Invalid password.";
+                return bolPwd ? "User-ID '" + strUserID + "' is locked." : "Invalid password.";
             }
-            if (Flag(drUSERID, "Disable"))
-                return "User-ID '" + strUserID + "' is disabled.";
-            if (Flag(drUSERID, "Lock"))
-                return "User-ID '" + strUserID + "' is locked.";
 
             frmMain.LogOnUserNo = Convert.ToInt64(drUSERID["UserNo"]);
             frmMain.LogOnName = drUSERID["LogOnName"].ToString();

@@ -48,7 +48,10 @@ namespace EldaNex.Tests
             db.Sql("UPDATE USERID SET Disable = 1");
             Assert.Contains("disabled", LogOn("ADMIN", "admin"));
             db.Sql("UPDATE USERID SET Disable = 0, Lock = 1");
+            // A locked user's right password is refused and counted like a miss, so the User-ID
+            // screen shows the Lock box to take it off; the user's session stays.
             Assert.Contains("locked", LogOn("ADMIN", "admin"));
+            Assert.Equal("1|1", db.Sql("SELECT CountMissing || '|' || Busy FROM USERID"));
             Assert.False(frmMain.SessionIsPass);
         }
 
