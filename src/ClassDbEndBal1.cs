@@ -877,14 +877,11 @@ namespace EldaNex
                                 // Paid adds today's cheques with delivery mode M and P from
                                 // PaymentStatus to cheques reaching status D today. Those two
                                 // delivery counts must be filled in before this runs, so the
-                                // delivery queries have to stay above it. The addition happens
-                                // only when the count column is not null.
+                                // delivery queries have to stay above it. The amount adds them
+                                // too on a day with no D, whose sum is null.
                                 intCountPayPaidNew1 = Convert.ToInt16(R[0]) + intCountPayDeliveryM + intCountPayDeliveryP;
                             }
-                            if (R[1] != System.DBNull.Value)
-                            {
-                                decCountPayAmountPaidNew1 = Convert.ToDecimal(R[1]) + decCountPayAmountDeliveryM + decCountPayAmountDeliveryP;
-                            }
+                            decCountPayAmountPaidNew1 = (R[1] != System.DBNull.Value ? Convert.ToDecimal(R[1]) : 0) + decCountPayAmountDeliveryM + decCountPayAmountDeliveryP;
                         }
                     }
                     dlCommand.CommandText = "SELECT COUNT([ID]) AS TOTAL, SUM(PaymentAmount) AS AMOUNT FROM [PaymentTracking] WHERE [ComCode] = @1 AND [DebitAccount] = @2 AND ([ProductCode] = 'MCP' OR [ProductCode] = 'DDP' OR [ProductCode] = 'XMQ' OR [ProductCode] = 'XDQ') AND ([LastStatus] = 'S' OR [LastStatus] = 'R' OR [LastStatus] = 'C' OR [LastStatus] = 'E') AND [LastupdateStatus] = @3";

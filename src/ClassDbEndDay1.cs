@@ -812,14 +812,11 @@ namespace EldaNex
                             {
                                 // The delivered figure adds that day's M and P delivery-mode
                                 // cheques to the tracked items whose status changed to D. It runs
-                                // after the M and P queries, which it needs. The sum is only made
-                                // when the count column is not DBNull.
+                                // after the M and P queries, which it needs. The amount adds them
+                                // too on a day with no D, whose sum is null.
                                 zDeridtotal = Convert.ToInt16(dr[0]) + zChqmtotal + zChqptotal;
                             }
-                            if (dr[1] != DBNull.Value)
-                            {
-                                zDeridamount = Convert.ToDecimal(dr[1]) + zChqmamount + zChqpamount;
-                            }
+                            zDeridamount = (dr[1] != DBNull.Value ? Convert.ToDecimal(dr[1]) : 0) + zChqmamount + zChqpamount;
                         }
                     }
 

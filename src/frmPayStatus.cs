@@ -1157,7 +1157,7 @@ namespace EldaNex
             {
                 // The lock check is made on the first day being closed, From + 1. For example,
                 // From = 04 Mar checks 05 Mar.
-                if (BalanceSheetBL.CheckLock(frmMain.CompanyCode, dtp3DateFrom.Value.AddDays(1)) == true)
+                if (BalanceSheetBL.CheckLock(frmMain.CompanyCode, ComAccount, dtp3DateFrom.Value.AddDays(1)) == true)
                 {
                     strMsg = "This transaction date (" + strDate1 + ") was lock.\r\n";
                     MessageBox.Show(strMsg, "END-DAY of " + frmMain.CompanyShortName, MessageBoxButtons.OK, MessageBoxIcon.Information);

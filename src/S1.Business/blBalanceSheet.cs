@@ -31,22 +31,15 @@ namespace S1.Business
             return Fill("SELECT * FROM [BalanceSheet] WHERE " + where + " AND BalanceDate BETWEEN ? AND ? ORDER BY BalanceDate, DebitAccount, ID", values.ToArray());
         }
 
-        // END-DAY closes one account: the one whose payment log begins on the day asked (the
-        // screen's From + 1). It is locked when that account has closed days and no status came
-        // in after the newest of them: there is nothing left to close. A newer status unlocks it,
-        // and ClassDbEndDay1 then closes the days after the newest one. Where two accounts of the
-        // company begin on that day, either one with nothing left to close locks it, so that no
-        // day is written twice.
-        public bool CheckLock(string comCode, DateTime date)
+        // END-DAY closes the account chosen on the screen from its first day (From + 1). It is
+        // locked when that account has closed days on or after that day and no status came in
+        // after the newest of them: there is nothing left to close. A newer status unlocks it,
+        // and ClassDbEndDay1 then closes the days after the newest one.
+        public bool CheckLock(string comCode, string account, DateTime date)
         {
-            foreach (DataRow first in Fill("SELECT DebitAccount, MIN(ValueDate) FROM [PaymentTracking] WHERE COMcode = ? GROUP BY DebitAccount", comCode).Rows)
-            {
-                if (first[1] == DBNull.Value || Convert.ToDateTime(first[1]).Date != date.Date) { continue; }
-                object newest = Fill("SELECT MAX(BalanceDate) FROM [BalanceSheet] WHERE COMcode = ? AND DebitAccount = ?", comCode, first[0]).Rows[0][0];
-                if (newest != DBNull.Value && Fill("SELECT ID FROM [PaymentTracking] WHERE COMcode = ? AND DebitAccount = ? AND LastupdateStatus >= ?",
-                    comCode, first[0], DateText(Convert.ToDateTime(newest).AddDays(1))).Rows.Count == 0) { return true; }
-            }
-            return false;
+            object newest = Fill("SELECT MAX(BalanceDate) FROM [BalanceSheet] WHERE COMcode = ? AND DebitAccount = ? AND BalanceDate >= ?", comCode, account, DateText(date)).Rows[0][0];
+            return newest != DBNull.Value && Fill("SELECT ID FROM [PaymentTracking] WHERE COMcode = ? AND DebitAccount = ? AND LastupdateStatus >= ?",
+                comCode, account, DateText(Convert.ToDateTime(newest).AddDays(1))).Rows.Count == 0;
         }
     }
 }

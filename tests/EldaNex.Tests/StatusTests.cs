@@ -249,34 +249,32 @@ namespace EldaNex.Tests
         public void EndDayCountsEachDayByProductGroupAndCarriesTheBalanceToTheNextDay()
         {
             Seed();
-            Assert.False(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+            Assert.False(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
             Assert.True(EndDay(new DateTime(2026, 1, 6)));
             Assert.Equal("2026-01-05 3/3500 2/3000 1/2000 1/1000 0/0 1/500 1/500 0/0 0/0 0/0 0/0\n"
                 + "2026-01-06 2/1000 1/300 0/0 0/0 1/300 1/700 1/700 1/500 1/500 1/700 0/0",
                 Sheet(Acc, "Pay", "TRFfail", "BNT", "DCP", "MCL", "CHQ", "CHQc", "Delivery", "CountPaid", "Paid", "CHQreject"));
             Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
             // Nothing came in after the 6th: a second END DAY is refused.
-            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
 
             // A status of the 7th unlocks it, and END DAY closes just the 7th, going on from the
-            // stored last day with its balances.
-            db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'DDP', 'C', 40, 'P', '2026-01-07 10:00:00');
+            // stored last day with its balances. Its M cheque counts as delivered, although no
+            // item reached D that day.
+            db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'DDP', 'M', 40, 'P', '2026-01-07 10:00:00');
                 INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'P', '2026-01-07 10:00:00');");
-            Assert.False(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+            Assert.False(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
             Assert.True(EndDay(new DateTime(2026, 1, 7)));
-            Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500\n2026-01-07 3/1240 2/740 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
-            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
+            Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500\n2026-01-07 2/1200 1/700 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            Assert.EndsWith("2026-01-07 1/40", Sheet(Acc, "Delivery"));
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
 
-            // END DAY closes one account, the one whose log begins on the day asked. A status of a
-            // second account, whose log begins on the 8th, leaves the first locked (9999999999,
-            // also begun on the 5th, has nothing closed); the second is closed once.
-            db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '2222222229', 'R1', '2026-01-08', 'BNT', '', 250, 'P', '2026-01-08 09:00:00');
-                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '2222222229', 'R1', '2026-01-08', 'P', '2026-01-08 09:00:00');");
-            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 5)));
-            Assert.False(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 8)));
-            Assert.True(EndDay(new DateTime(2026, 1, 8), "2222222229"));
-            Assert.Equal("2026-01-08 1/250", Sheet("2222222229", "BNT"));
-            Assert.True(new blBalanceSheet().CheckLock("ELDA01", new DateTime(2026, 1, 8)));
+            // The lock is judged on the account chosen on the screen: 9999999999's log begins on
+            // the same day and has nothing closed, so its END DAY runs, once.
+            Assert.False(new blBalanceSheet().CheckLock("ELDA01", "9999999999", new DateTime(2026, 1, 5)));
+            Assert.True(EndDay(new DateTime(2026, 1, 5), "9999999999"));
+            Assert.Equal("2026-01-05 1/9000", Sheet("9999999999", "DCP"));
+            Assert.True(new blBalanceSheet().CheckLock("ELDA01", "9999999999", new DateTime(2026, 1, 5)));
         }
 
         [Fact]
