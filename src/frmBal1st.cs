@@ -217,24 +217,24 @@ namespace EldaNex
             Decimal decOnHandAmt, decBalAmt, decEndBalAmt;
 
             dtBalanceDate = dtp1stDate.Value;
-            // Int16.Parse accepts only -32,768 to 32,767, so a total such as "40,000" throws
-            // OverflowException. These parses run before the try block, so their exceptions do not
-            // reach the message box below.
-            intOnHandTot = Int16.Parse(txtOnHandTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
-            decOnHandAmt = System.Convert.ToDecimal(txtOnHandAmount.Text);
-
-            intBalTot = Int16.Parse(txtBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
-            decBalAmt = System.Convert.ToDecimal(txtBalAmount.Text);
-
-            intEndBalTot = Int16.Parse(txtEndBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
-            decEndBalAmt = System.Convert.ToDecimal(txtEndBalAmount.Text);
-
             // The account saved is the one picked in the combo box. It can differ from the
             // strAccount used when loading.
             strAccount = cbbComAcc.SelectedValue != null ? cbbComAcc.SelectedValue.ToString() : "";
 
             try
             {
+                // Int16.Parse accepts only -32,768 to 32,767, so a total such as "40,000" throws
+                // OverflowException. These parses run inside the try block, so a bad figure shows
+                // the message box below and nothing is saved.
+                intOnHandTot = Int16.Parse(txtOnHandTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                decOnHandAmt = System.Convert.ToDecimal(txtOnHandAmount.Text);
+
+                intBalTot = Int16.Parse(txtBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                decBalAmt = System.Convert.ToDecimal(txtBalAmount.Text);
+
+                intEndBalTot = Int16.Parse(txtEndBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                decEndBalAmt = System.Convert.ToDecimal(txtEndBalAmount.Text);
+
                 S1.Business.blBalanceFirst dbBalanceFirst = new S1.Business.blBalanceFirst();
                 DataTable dtBalanceFirst = new DataTable();
 

@@ -40,7 +40,10 @@ namespace EldaNex.Tests
 
         // The dialogs show a failure in a MessageBox, whose modal loop would hold the test: a
         // timer on the same thread closes it, and the test fails with its caption.
-        static void Guard(Action a)
+        static void Guard(Action a) { Assert.Null(Shown(a)); }
+
+        // The caption of the MessageBox that the action showed, or null.
+        internal static string Shown(Action a)
         {
             string shown = null;
             using (Timer t = new Timer())
@@ -57,7 +60,7 @@ namespace EldaNex.Tests
                 t.Start();
                 a();
             }
-            Assert.Null(shown);
+            return shown;
         }
 
         // Opens a dialog as frmMaster's ADD/EDIT does.

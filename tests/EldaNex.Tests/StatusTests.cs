@@ -296,5 +296,17 @@ namespace EldaNex.Tests
             Assert.Equal("2026-01-05 4/800.25 3/700 5/900\n2026-01-06 5/1500.25 3/900 5/900", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
             Assert.Equal("2026-01-05 9/90", Sheet("9999999999", "Balance"));
         }
+
+        [Fact]
+        public void SetupBalanceShowsItsOwnMessageForATotalThatCannotBeReadAndSavesNothing()
+        {
+            using (frmBal1st f = new frmBal1st { strComcode = "ELDA01", strAccount = Acc })
+            {
+                Assert.Null(MasterDataTests.Shown(f.Show));
+                ((TextBox)typeof(frmBal1st).GetField("txtOnHandTotal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text = "abc";
+                Assert.Equal("Balance Setup ELDA01 " + Acc, MasterDataTests.Shown(() => Call(f, "btnOK_Click", null, EventArgs.Empty)));
+            }
+            Assert.Equal("0", db.Sql("SELECT COUNT(*) FROM BalanceFirst"));
+        }
     }
 }
