@@ -245,7 +245,7 @@ namespace EldaNex
                 }
                 else if (AccountNo.Length < GetBankDigit(AccountNo, BANK_AccLength))
                 {
-                    AccountNo = AccountNo.Substring(0, AccountNo.Length - GetBankDigit(AccountNo, BANK_AccLength));
+                    AccountNo = AccountNo.Trim();
                 }
             }
             else if (BankCode != "014")
@@ -263,7 +263,7 @@ namespace EldaNex
                     }
                     else if (AccountNo.Length < GetBankDigit(AccountNo, BANK_AccLength))
                     {
-                        AccountNo = AccountNo.Substring(GetBankDigit(AccountNo, BANK_AccLength) - AccountNo.Length, AccountNo.Length);
+                        AccountNo = AccountNo.Trim();
                     }
                 }
                 else if (BankCode == BANK_Code && GetBankDigit(AccountNo, BANK_AccLength) <= AccountNo.Length)
@@ -290,8 +290,8 @@ namespace EldaNex
                     {
                         // The fill prefix is tested on the saved branch but stripped from the
                         // rebuilt account, so the account loses the prefix only when the branch
-                        // carries it.
-                        if (BankCode == BANK_Code && isPadChar(BANK_FillAccDigit, BANK_FillAccCharacter, wBranchCode))
+                        // and the rebuilt account both carry it.
+                        if (BankCode == BANK_Code && isPadChar(BANK_FillAccDigit, BANK_FillAccCharacter, wBranchCode) && isPadChar(BANK_FillAccDigit, BANK_FillAccCharacter, AccountNo))
                         {
                             AccountNo = DelzChar(BANK_FillAccDigit, BANK_FillAccCharacter, AccountNo);
                         }
