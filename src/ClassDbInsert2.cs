@@ -496,12 +496,12 @@ namespace EldaNex
                                 myCommand.Parameters.AddWithValue("@15", m_Clearing_Branch);
                                 myCommand.Parameters.AddWithValue("@16", m_PICKUP_Branch);
                                 myCommand.Parameters.AddWithValue("@17", m_Remark);
-                                myCommand.Parameters.AddWithValue("@18", m_Memo);
-                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@20", m_TypeCode);
-                                myCommand.Parameters.AddWithValue("@21", m_zMaker);
-                                myCommand.Parameters.AddWithValue("@22", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@23", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@18", m_zMaker);
+                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@20", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@21", strZauthorizer);
+                                myCommand.Parameters.AddWithValue("@22", dtZauthdate.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@23", strZauthstatus);
 
                                 myCommand.ExecuteNonQuery();
                             }
@@ -526,12 +526,12 @@ namespace EldaNex
                                 myCommand.Parameters.AddWithValue("@15", m_Clearing_Branch);
                                 myCommand.Parameters.AddWithValue("@16", m_PICKUP_Branch);
                                 myCommand.Parameters.AddWithValue("@17", m_Remark);
-                                myCommand.Parameters.AddWithValue("@18", m_Memo);
-                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@20", m_TypeCode);
-                                myCommand.Parameters.AddWithValue("@21", m_zMaker);
-                                myCommand.Parameters.AddWithValue("@22", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@23", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@18", m_zMaker);
+                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@20", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@21", strZauthorizer);
+                                myCommand.Parameters.AddWithValue("@22", dtZauthdate.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@23", strZauthstatus);
                                 myCommand.Parameters.AddWithValue("@24", m_RecNo);
                                 myCommand.ExecuteNonQuery();
                             }
@@ -556,12 +556,12 @@ namespace EldaNex
                                 myCommand.Parameters.AddWithValue("@15", m_Clearing_Branch);
                                 myCommand.Parameters.AddWithValue("@16", m_PICKUP_Branch);
                                 myCommand.Parameters.AddWithValue("@17", m_Remark);
-                                myCommand.Parameters.AddWithValue("@18", m_Memo);
-                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@20", m_TypeCode);
-                                myCommand.Parameters.AddWithValue("@21", m_zMaker);
-                                myCommand.Parameters.AddWithValue("@22", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
-                                myCommand.Parameters.AddWithValue("@23", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@18", m_zMaker);
+                                myCommand.Parameters.AddWithValue("@19", m_zMakeDate2.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@20", m_zMakeStatus);
+                                myCommand.Parameters.AddWithValue("@21", strZauthorizer);
+                                myCommand.Parameters.AddWithValue("@22", dtZauthdate.ToString("yyyy-MM-dd HH:mm:ss"));
+                                myCommand.Parameters.AddWithValue("@23", strZauthstatus);
                                 myCommand.Parameters.AddWithValue("@24", m_RecNo);
 
                                 myCommand.ExecuteNonQuery();
