@@ -59,8 +59,7 @@ namespace EldaNex
         public string Action = "";
         /// <summary>
         /// Stays true only if every TXN row was inserted without an exception. One failed row sets
-        /// it false, and later successful rows set it back to true, so the completion handler shows
-        /// the error list only when the last row failed.
+        /// it false for the rest of the run, so the completion handler shows the error list.
         /// </summary>
         public bool bolDone = true;
         /// <summary>
@@ -94,6 +93,11 @@ namespace EldaNex
         private void bgwork_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Thread.Sleep(10);
+            if (e.Error != null)
+            {
+                bolDone = false;
+                strError = strError + strTableName + " => Error : " + e.Error.Message + "\r\n";
+            }
 
                 if (bolDone == true)
                 {
@@ -397,7 +401,6 @@ namespace EldaNex
 
                     
 
-                    bolDone = true;
                 }
                 catch (Exception ex)
                 {
