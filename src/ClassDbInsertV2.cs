@@ -78,6 +78,12 @@ namespace EldaNex
         {
             Thread.Sleep(10);
 
+            if (e.Error != null)
+            {
+                bolDone = false;
+                strError = strError + strTableName + " => Error : " + e.Error.Message + "\r\n";
+            }
+
             if (bolDone == true)
             {
                 senderOK.Enabled = false;
