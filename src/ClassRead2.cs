@@ -387,20 +387,19 @@ namespace EldaNex
                                         // 5-6 the month and 7-8 the day, so "20240315" becomes
                                         // "15/March/2024". The day/month/year string is then
                                         // handed to Convert.ToDateTime, which parses it with the
-                                        // current thread culture and not the en-US culture used
-                                        // for the month name.
+                                        // same en-US culture used for the month name.
                                         string sd = this.GetStringAt(SourceColumnValue, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(this.GetStringAt(SourceColumnValue, 5, 2))) + "/" + this.GetStringAt(SourceColumnValue, 1, 4);
                                         // string.Format has only one placeholder, so culture is
                                         // ignored and the dd/MMM/yyyy format does nothing to a
                                         // string argument. sd is passed through unchanged.
-                                        valDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture));
+                                        valDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture), culture);
                                     }
                                     break;
                                 case 6: // Value Date
                                     if (SourceColumnValue.Trim() != "")
                                     {
                                         string sd = this.GetStringAt(SourceColumnValue, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(this.GetStringAt(SourceColumnValue, 5, 2))) + "/" + this.GetStringAt(SourceColumnValue, 1, 4);
-                                        IssueDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture));
+                                        IssueDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture), culture);
                                     }
                                     break;
                                 case 8: BeneficiaryName = SourceColumnValue; break;
@@ -418,7 +417,7 @@ namespace EldaNex
                                     if (SourceColumnValue.Trim() != "")
                                     {
                                         string sd = this.GetStringAt(SourceColumnValue, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(this.GetStringAt(SourceColumnValue, 5, 2))) + "/" + this.GetStringAt(SourceColumnValue, 1, 4);
-                                        PickupStatus_LastUpdate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture));
+                                        PickupStatus_LastUpdate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture), culture);
                                     }
                                     break;
                                 case 15: ReturnStatus = SourceColumnValue; break;
@@ -426,7 +425,7 @@ namespace EldaNex
                                     if (SourceColumnValue.Trim() != "")
                                     {
                                         string sd = this.GetStringAt(SourceColumnValue, 7, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(this.GetStringAt(SourceColumnValue, 5, 2))) + "/" + this.GetStringAt(SourceColumnValue, 1, 4);
-                                        ReturnStatus_LastUpdate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture));
+                                        ReturnStatus_LastUpdate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture), culture);
                                     }
                                     break;
                                 case 17: BeneficiaryName = SourceColumnValue; break;
@@ -627,7 +626,7 @@ namespace EldaNex
                                         // The header date sits at 1-based columns 187-194 as
                                         // yyyyMMdd: year at 187, month at 191, day at 193.
                                         string sd = this.GetStringAt(myString, 193, 2) + "/" + culture.DateTimeFormat.GetMonthName(Convert.ToInt16(this.GetStringAt(myString, 191, 2))) + "/" + this.GetStringAt(myString, 187, 4);
-                                        valDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture));
+                                        valDate = Convert.ToDateTime(string.Format("{0:dd/MMM/yyyy}", sd, culture), culture);
                                         blCOMPANY COMPANYControl = new blCOMPANY();
                                         DataTable dtbCompany = new DataTable();
                                         dtbCompany = COMPANYControl.SelectByPkComcode(strComcode);
