@@ -75,6 +75,12 @@ namespace EldaNex
             // Short pause before touching controls after the last progress events.
             System.Threading.Thread.Sleep(10);
 
+            if (e.Error != null)
+            {
+                bolDone = false;
+                strError = strError + e.Error.Message + "\r\n";
+            }
+
             if (bolDone)
             {
                 senderOK.Enabled = false;
