@@ -313,6 +313,8 @@ namespace EldaNex
                     {
                         int intCountPath = 0;
                         int intCountBase = 0;
+                        strPathName = "";
+                        strFileName = "";
                         string[] words = SourceFile_Dest.Split('\\', '/');
                         foreach (string words_loop in words)
                         {
@@ -450,6 +452,10 @@ namespace EldaNex
                                             strTEMP = RecTag_001 + CompNo_001 + CustRef_001 + DateSent + TimeSent + MessageID + BatRef + NEWLINE;
 
                                             S1_002_TXN(BatchNo, drPAYBATCH, ValueDate,DebitAccountNo);
+                                            if (bolDone == false)
+                                            {
+                                                return bolDone;
+                                            }
 
                                             //===============================================
 
@@ -823,8 +829,8 @@ namespace EldaNex
             {
                 // Count and amount come from columns 5 and 6. For a BNT group, column 5 is a
                 // TxnNo, and the product check below writes 1 as its count instead.
-                TransCount = System.Convert.ToInt16(Array002[ArrayBatchNo, 5]);
                 TransAmount = System.Convert.ToDecimal(Array002[ArrayBatchNo, 6]);
+                TransCount = System.Convert.ToInt16(Array002[ArrayBatchNo, 5]);
             }
             catch { }
             finally
@@ -1033,8 +1039,8 @@ namespace EldaNex
             }
             catch (Exception error)
             {
-                // Errors are added to strError and bolDone is cleared. The caller still writes the
-                // file from whatever lines were built.
+                // Errors are added to strError and bolDone is cleared. The caller then stops
+                // without writing the file.
                 string err = error.Message;
                 strError = strError + " => Error : Cust. Ref. No. " + CustRef + "\n\t" + err + "\n";
                 bolDone = false;
