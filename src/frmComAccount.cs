@@ -388,10 +388,9 @@ namespace EldaNex
 
             try
             {
-                // SelectedValue is dereferenced directly; if no bank is selected this throws, the
-                // empty catch below swallows it, and any failures collected so far still decide
-                // the result. A null bank with otherwise valid input therefore passes validation.
-                if (cbbBankCode.SelectedValue.ToString() == "014" && !ClassCommon.ValidSCBAccount(txtAccountNo.Text.Trim()))
+                // With no bank selected SelectedValue is null and converts to an empty string, so
+                // the account check is skipped and the remaining rules still run.
+                if (Convert.ToString(cbbBankCode.SelectedValue) == "014" && !ClassCommon.ValidSCBAccount(txtAccountNo.Text.Trim()))
                 {
                     strMess += "Account Incorrect -->SCB account should be 10 digit.\r\n";
                     result = false;
