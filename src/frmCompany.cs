@@ -391,13 +391,25 @@ namespace EldaNex
                 FS = null;
 
 
-                // Throws if the chosen file is not an image. The handler has no catch, so in that
-                // case rawDataPhoto keeps its previous value.
-                myImage = Image.FromFile(bmpFileName);
-                picComLogo.Image = myImage;
+                // Throws if the chosen file is not an image. The error is shown in a message box,
+                // and in that case rawDataPhoto keeps its previous value.
+                try
+                {
+                    myImage = Image.FromFile(bmpFileName);
+                    picComLogo.Image = myImage;
 
-                //** Save picture raw data
-                rawDataPhoto = data;
+                    //** Save picture raw data
+                    rawDataPhoto = data;
+                }
+                catch (Exception exp)
+                {
+                    MessageBox.Show(
+                        exp.Message,
+                        "Error on " + this.Text,
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Error
+                    );
+                }
             }
 
 
