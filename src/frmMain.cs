@@ -602,7 +602,7 @@ namespace EldaNex
 				}
 				else
 				{
-					this.menuSetBalPayStatus.Visible = this.menuPayStatus.Enabled;
+					this.menuSetBalPayStatus.Visible = !this.menuPayStatus.Enabled;
 				}
 			}
 		}
