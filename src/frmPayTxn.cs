@@ -1923,9 +1923,9 @@ namespace EldaNex
                 // 2,000,000.01 sent to another bank fails unless one of those applies.
                 if (cbbBankCode.SelectedValue != null && cbbBankCode.SelectedValue.ToString() != "014" && ClassCommon.IsDecimal(txtAmount.Text.Trim()))
                 {
-                    if ((Convert.ToDecimal(txtAmount.Text.Trim()) > (Decimal)2000000) && (txtProductCode.Text.Substring(0, 3) != "BNT") && !SplitTxn)
+                    if ((Convert.ToDecimal(txtAmount.Text.Trim()) > (Decimal)2000000) && !txtProductCode.Text.StartsWith("BNT", StringComparison.Ordinal) && !SplitTxn)
                     {
-                        strMessage = strMessage + (txtProductCode.Text.Substring(0, 3)) + " Amount must not exceed 2,000,000 THB." + "\r\n";
+                        strMessage = strMessage + (txtProductCode.Text.Length >= 3 ? txtProductCode.Text.Substring(0, 3) : txtProductCode.Text) + " Amount must not exceed 2,000,000 THB." + "\r\n";
                         validate = false;
                     }
                 }
