@@ -2137,107 +2137,118 @@ namespace EldaNex
 
                     // A line is written only when its base text is not empty and not exactly "0".
                     // A reformatted "0.00" is not equal to "0", so such a line is still written.
-                    if (txtWhtBase5_1.Text != "" && txtWhtBase5_1.Text != "0")
+                    // A line is also written when it is flagged "DEL", so the caller deletes it.
+                    if ((txtWhtBase5_1.Text != "" && txtWhtBase5_1.Text != "0") || lblWhtAct5_1.Text == "DEL")
                     {
                         DataRow dtr = dsSource.Tables["WHT"].NewRow();
                         dtr["ID"] = intNo;
                         // The hidden number label must hold digits. An empty label throws, which
-                        // stops the remaining lines from being added, but the dialog still closes
-                        // with Status true.
+                        // stops the remaining lines from being added and keeps the dialog open.
                         dtr["WhtNo"] = Convert.ToUInt64(lblWhtNo5_1.Text);
                         // Always 0 here, and the form never reads TxnNo back.
                         dtr["TxnNo"] = 0;
-                        dtr["WhtAmount"] = Convert.ToDecimal(txtWhtAmt5_1.Text);
+                        dtr["WhtAmount"] = LineValue(txtWhtAmt5_1.Text, lblWhtAct5_1.Text);
                         // Standard lines store the selected Code and the displayed description.
                         // Service lines below store the fixed type "6" and the typed description.
                         dtr["WhtIncomeType"] = cbbWhtType5_1.SelectedValue;
                         dtr["WhtIncomeDesc"] = cbbWhtType5_1.Text;
-                        dtr["WhtDeductRate"] = Convert.ToDecimal(txtWhtRate5_1.Text);
-                        dtr["WhtBaseAmount"] = Convert.ToDecimal(txtWhtBase5_1.Text);
+                        dtr["WhtDeductRate"] = LineValue(txtWhtRate5_1.Text, lblWhtAct5_1.Text);
+                        dtr["WhtBaseAmount"] = LineValue(txtWhtBase5_1.Text, lblWhtAct5_1.Text);
                         dtr["Action"] = lblWhtAct5_1.Text;
                         intNo++;
                         dsSource.Tables["WHT"].Rows.Add(dtr);
                         // Amounts are summed as entered. Lines flagged "DEL" that still have a
                         // base are counted too.
-                        decWhtAmount = decWhtAmount + Convert.ToDecimal(txtWhtAmt5_1.Text);
+                        decWhtAmount = decWhtAmount + LineValue(txtWhtAmt5_1.Text, lblWhtAct5_1.Text);
                     }
 
-                    if (txtWhtBase5_2.Text != "" && txtWhtBase5_2.Text != "0")
+                    if ((txtWhtBase5_2.Text != "" && txtWhtBase5_2.Text != "0") || lblWhtAct5_2.Text == "DEL")
                     {
                         DataRow dtr = dsSource.Tables["WHT"].NewRow();
                         dtr["ID"] = intNo;
                         dtr["WhtNo"] = Convert.ToUInt64(lblWhtNo5_2.Text);
                         dtr["TxnNo"] = 0;
-                        dtr["WhtAmount"] = Convert.ToDecimal(txtWhtAmt5_2.Text);
+                        dtr["WhtAmount"] = LineValue(txtWhtAmt5_2.Text, lblWhtAct5_2.Text);
                         dtr["WhtIncomeType"] = cbbWhtType5_2.SelectedValue;
                         dtr["WhtIncomeDesc"] = cbbWhtType5_2.Text;
-                        dtr["WhtDeductRate"] = Convert.ToDecimal(txtWhtRate5_2.Text);
-                        dtr["WhtBaseAmount"] = Convert.ToDecimal(txtWhtBase5_2.Text);
+                        dtr["WhtDeductRate"] = LineValue(txtWhtRate5_2.Text, lblWhtAct5_2.Text);
+                        dtr["WhtBaseAmount"] = LineValue(txtWhtBase5_2.Text, lblWhtAct5_2.Text);
                         dtr["Action"] = lblWhtAct5_2.Text;
                         intNo++;
                         dsSource.Tables["WHT"].Rows.Add(dtr);
-                        decWhtAmount = decWhtAmount + Convert.ToDecimal(txtWhtAmt5_2.Text);
+                        decWhtAmount = decWhtAmount + LineValue(txtWhtAmt5_2.Text, lblWhtAct5_2.Text);
                     }
 
-                    if (txtWhtBase6_1.Text != "" && txtWhtBase6_1.Text != "0")
+                    if ((txtWhtBase6_1.Text != "" && txtWhtBase6_1.Text != "0") || lblWhtAct6_1.Text == "DEL")
                     {
                         DataRow dtr = dsSource.Tables["WHT"].NewRow();
                         dtr["ID"] = intNo;
                         dtr["WhtNo"] = Convert.ToUInt64(lblWhtNo6_1.Text);
                         dtr["TxnNo"] = 0;
-                        dtr["WhtAmount"] = Convert.ToDecimal(txtWhtAmt6_1.Text);
+                        dtr["WhtAmount"] = LineValue(txtWhtAmt6_1.Text, lblWhtAct6_1.Text);
                         dtr["WhtIncomeType"] = "6";
                         dtr["WhtIncomeDesc"] = txtWhtType6_1.Text;
-                        dtr["WhtDeductRate"] = Convert.ToDecimal(txtWhtRate6_1.Text);
-                        dtr["WhtBaseAmount"] = Convert.ToDecimal(txtWhtBase6_1.Text);
+                        dtr["WhtDeductRate"] = LineValue(txtWhtRate6_1.Text, lblWhtAct6_1.Text);
+                        dtr["WhtBaseAmount"] = LineValue(txtWhtBase6_1.Text, lblWhtAct6_1.Text);
                         dtr["Action"] = lblWhtAct6_1.Text;
                         intNo++;
                         dsSource.Tables["WHT"].Rows.Add(dtr);
-                        decWhtAmount = decWhtAmount + Convert.ToDecimal(txtWhtAmt6_1.Text);
+                        decWhtAmount = decWhtAmount + LineValue(txtWhtAmt6_1.Text, lblWhtAct6_1.Text);
                     }
 
-                    if (txtWhtBase6_2.Text != "" && txtWhtBase6_2.Text != "0")
+                    if ((txtWhtBase6_2.Text != "" && txtWhtBase6_2.Text != "0") || lblWhtAct6_2.Text == "DEL")
                     {
                         DataRow dtr = dsSource.Tables["WHT"].NewRow();
                         dtr["ID"] = intNo;
                         dtr["WhtNo"] = Convert.ToUInt64(lblWhtNo6_2.Text);
                         dtr["TxnNo"] = 0;
-                        dtr["WhtAmount"] = Convert.ToDecimal(txtWhtAmt6_2.Text);
+                        dtr["WhtAmount"] = LineValue(txtWhtAmt6_2.Text, lblWhtAct6_2.Text);
                         dtr["WhtIncomeType"] = "6";
                         dtr["WhtIncomeDesc"] = txtWhtType6_2.Text;
-                        dtr["WhtDeductRate"] = Convert.ToDecimal(txtWhtRate6_2.Text);
-                        dtr["WhtBaseAmount"] = Convert.ToDecimal(txtWhtBase6_2.Text);
+                        dtr["WhtDeductRate"] = LineValue(txtWhtRate6_2.Text, lblWhtAct6_2.Text);
+                        dtr["WhtBaseAmount"] = LineValue(txtWhtBase6_2.Text, lblWhtAct6_2.Text);
                         dtr["Action"] = lblWhtAct6_2.Text;
                         intNo++;
                         dsSource.Tables["WHT"].Rows.Add(dtr);
-                        decWhtAmount = decWhtAmount + Convert.ToDecimal(txtWhtAmt6_2.Text);
+                        decWhtAmount = decWhtAmount + LineValue(txtWhtAmt6_2.Text, lblWhtAct6_2.Text);
                     }
 
-                    if (txtWhtBase6_3.Text != "" && txtWhtBase6_3.Text != "0")
+                    if ((txtWhtBase6_3.Text != "" && txtWhtBase6_3.Text != "0") || lblWhtAct6_3.Text == "DEL")
                     {
                         DataRow dtr = dsSource.Tables["WHT"].NewRow();
                         dtr["ID"] = intNo;
                         dtr["WhtNo"] = Convert.ToUInt64(lblWhtNo6_3.Text);
                         dtr["TxnNo"] = 0;
-                        dtr["WhtAmount"] = Convert.ToDecimal(txtWhtAmt6_3.Text);
+                        dtr["WhtAmount"] = LineValue(txtWhtAmt6_3.Text, lblWhtAct6_3.Text);
                         dtr["WhtIncomeType"] = "6";
                         dtr["WhtIncomeDesc"] = txtWhtType6_3.Text;
-                        dtr["WhtDeductRate"] = Convert.ToDecimal(txtWhtRate6_3.Text);
-                        dtr["WhtBaseAmount"] = Convert.ToDecimal(txtWhtBase6_3.Text);
+                        dtr["WhtDeductRate"] = LineValue(txtWhtRate6_3.Text, lblWhtAct6_3.Text);
+                        dtr["WhtBaseAmount"] = LineValue(txtWhtBase6_3.Text, lblWhtAct6_3.Text);
                         dtr["Action"] = lblWhtAct6_3.Text;
                         intNo++;
                         dsSource.Tables["WHT"].Rows.Add(dtr);
-                        decWhtAmount = decWhtAmount + Convert.ToDecimal(txtWhtAmt6_3.Text);
+                        decWhtAmount = decWhtAmount + LineValue(txtWhtAmt6_3.Text, lblWhtAct6_3.Text);
                     }
                 }
-                catch
+                catch (Exception msg)
                 {
+                    MessageBox.Show(msg.Message, "Error on " + this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
-                // Set after the table is built, even if building it stopped part way.
+                // Set after the table is built.
                 Status = true;
                 Close();
             }
 		}
+
+        /// <summary>
+        /// An emptied box of a line flagged "DEL" counts as 0, so the line still reaches the
+        /// caller. On any other line an empty box throws as before.
+        /// </summary>
+        private static decimal LineValue(string strText, string strAction)
+        {
+            return strText == "" && strAction == "DEL" ? 0 : Convert.ToDecimal(strText);
+        }
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{

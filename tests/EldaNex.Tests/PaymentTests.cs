@@ -198,6 +198,18 @@ namespace EldaNex.Tests
                 DateTime.Now, "M", "", DateTime.MinValue, "", "E", true, e));
             Assert.Equal("ชื่อใหม่|1200|2026-01-05", db.Sql("SELECT PNname_th || '|' || PayAmount || '|' || (SELECT group_concat(InvDate) FROM PAYINV) FROM PAYTXN WHERE TxnNo = " + e));
             Assert.Equal("2:45:1500,5:1:20", db.Sql("SELECT group_concat(WhtIncomeType || ':' || WhtAmount || ':' || WhtBaseAmount) FROM PAYWHT WHERE TxnNo = " + e));
+            // frmPayWht: emptying a stored line's base flags it "DEL", and OK hands it on to be deleted.
+            wht = new blPAYWHT().SelectByIxTxnNo(e);
+            using (frmPayWht w = new frmPayWht())
+            {
+                w.dsSource.Tables.Add(Lines("WHT", new object[] { 1, wht.Rows[0]["WhtNo"], e, 45m, "2", "Fees", 3m, 1500m, "" }));
+                w.Show();
+                typeof(frmPayWht).GetField("ObjectName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(w, "BaseAmt");
+                ((TextBox)typeof(frmPayWht).GetField("txtWhtBase5_1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w)).Text = "";
+                Call(w, "btnOK_Click", null, EventArgs.Empty);
+                Assert.True(new blPAYWHT().Trans_Insert_Update_Delete(e, w.dsSource.Tables["WHT"]));
+            }
+            Assert.Equal("5:1:20", db.Sql("SELECT group_concat(WhtIncomeType || ':' || WhtAmount || ':' || WhtBaseAmount) FROM PAYWHT WHERE TxnNo = " + e));
             // A dialog never opened leaves an empty table without columns.
             Assert.True(new blPAYWHT().Trans_Insert_Update_Delete(e, new DataTable()));
 
