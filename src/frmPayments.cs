@@ -1436,7 +1436,7 @@ namespace EldaNex
                 intColSelect = dgvDataSet1.SelectedCells[0].ColumnIndex;
                 strKey = dgvDataSet1.Rows[intRowSelect].Cells[0].Value.ToString();
 
-                if (intColSelect == 18)
+                if (e.ColumnIndex == 18 && e.RowIndex >= 0)
                 {
                     blPAYBATCH BL0 = new blPAYBATCH();
                     DataGridViewCheckBoxCell checkBox = new DataGridViewCheckBoxCell();
