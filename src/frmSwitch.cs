@@ -57,7 +57,7 @@ namespace EldaNex
                                 if (bolPrimary == true && drCOMUSERID["RecNo"] != DBNull.Value)
                                 {
                                     strRecNo = drCOMUSERID["RecNo"].ToString();
-                                    chkDefault.Checked = true;
+                                    chkDefault.Checked = (strRecNoSel == strRecNo);
                                 }
 
                             }
@@ -90,6 +90,11 @@ namespace EldaNex
         private void btnOk_Click(object sender, System.EventArgs e)
         {
             DataTable dtCOMUSERID = new DataTable();
+            if (cbbCompany.SelectedValue == null)
+            {
+                this.Close();
+                return;
+            }
             // The chosen row is read again by RecNo, so frmMain gets current database values
             // rather than the list's copy.
             dtCOMUSERID = cblCOMUSERID.SelectByPkRecNo(System.Convert.ToInt64(cbbCompany.SelectedValue.ToString()));
@@ -176,10 +181,9 @@ namespace EldaNex
             byte[] BackImg = new byte[0];
             BackImg = (byte[])DataObject;
             int size = BackImg.GetUpperBound(0);
-            using (MemoryStream ImgStream = new MemoryStream(BackImg))
-            {
-                Image = System.Drawing.Image.FromStream(ImgStream);
-            }
+            // The stream is left open, because the image reads from it for as long as it is used.
+            MemoryStream ImgStream = new MemoryStream(BackImg);
+            Image = System.Drawing.Image.FromStream(ImgStream);
             return Image;
         }
         /// <summary>

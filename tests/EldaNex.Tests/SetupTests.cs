@@ -106,6 +106,17 @@ namespace EldaNex.Tests
             Assert.Equal("", LogOn("admin", "admin"));
             Assert.Equal("ELDA02", frmMain.CompanyCode);
             Assert.Equal("0,1", db.Sql("SELECT [Primary] FROM COMUSERID WHERE UserNo = 1 ORDER BY ComNo").Replace("\n", ","));
+
+            // Opened on ELDA01, which is not the default, the box stays clear and OK keeps the default.
+            frmMain.CompanyNo = 1;
+            frmMain.CompanyCode = "ELDA01";
+            using (frmSwitch fs = new frmSwitch())
+            {
+                fs.Show();
+                Assert.False(Field<CheckBox>(fs, "chkDefault").Checked);
+                typeof(frmSwitch).GetMethod("btnOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fs, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal("0,1", db.Sql("SELECT [Primary] FROM COMUSERID WHERE UserNo = 1 ORDER BY ComNo").Replace("\n", ","));
         }
 
         [Fact]
