@@ -207,8 +207,8 @@ namespace EldaNex
             if (frmMain.CompanyAccLevel == true)
             {
                 // Account-level add uses the selected account row: Cells[2] is "Corp. ID" and
-                // Cells[8] is "Account No.". With no selection, SelectedCells[0] throws here,
-                // before the dialog opens, and nothing catches it.
+                // Cells[8] is "Account No.". With no selection, the dialog is not opened.
+                if (dgvDataSet1.SelectedCells.Count == 0) { return; }
                 intRowSelect = dgvDataSet1.SelectedCells[0].RowIndex;
                 intColSelect = dgvDataSet1.SelectedCells[0].ColumnIndex;
 
