@@ -216,23 +216,22 @@ namespace EldaNex
                                 int UpperBound = MyData.GetUpperBound(0);
 
                                 // ** Open Stream **/
-                                using (var ms = new MemoryStream(MyData))
+                                // The stream is left open, because the image reads from it for as
+                                // long as it is used.
+                                var ms = new MemoryStream(MyData);
+                                try
                                 {
-                                    try
-                                    {
-                                        bmpPhoto = Image.FromStream(ms);
-                                        picComLogo.Image = bmpPhoto;
-                                        // rawDataPhoto is replaced only after the bytes decode as
-                                        // an image. If the stored logo is unreadable, the error is
-                                        // swallowed, the picture stays empty and rawDataPhoto
-                                        // stays an empty array, so saving this record writes an
-                                        // empty logo back.
-                                        rawDataPhoto = MyData;
+                                    bmpPhoto = Image.FromStream(ms);
+                                    picComLogo.Image = bmpPhoto;
+                                    // rawDataPhoto is replaced only after the bytes decode as an
+                                    // image. If the stored logo is unreadable, the error is
+                                    // swallowed, the picture stays empty and rawDataPhoto stays an
+                                    // empty array, so saving this record writes an empty logo back.
+                                    rawDataPhoto = MyData;
 
-                                    }
-                                    catch (Exception exp1)
-                                    {
-                                    }
+                                }
+                                catch (Exception exp1)
+                                {
                                 }
 
                             }
