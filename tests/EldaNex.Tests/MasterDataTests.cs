@@ -9,7 +9,7 @@ using Xunit;
 namespace EldaNex.Tests
 {
     /// <summary>
-    /// J6-J9: bank codes, product codes, pickup locations and exchange documents through frmMaster
+    /// Bank codes, product codes, pickup locations and exchange documents through frmMaster
     /// and its dialogs, and the lookup rules the payment and vendor screens rest on.
     /// </summary>
     public class MasterDataTests : IDisposable

@@ -15,7 +15,7 @@ using Xunit;
 namespace EldaNex.Tests
 {
     /// <summary>
-    /// J17-J22 payments: batches, transactions with WHT and invoices, imports (CSV, S1 text,
+    /// Payments: batches, transactions with WHT and invoices, imports (CSV, S1 text,
     /// Excel), the S1 export with its control PDF and the batch report, through the bl classes
     /// and workers the screens call; then the rules they rest on.
     /// </summary>
@@ -139,7 +139,7 @@ namespace EldaNex.Tests
 
         #region [ Jobs ]
         [Fact]
-        public void J17_BatchesAreAddedEditedAndDeletedWithTheirTransactions()
+        public void BatchesAreAddedEditedAndDeletedWithTheirTransactions()
         {
             long b1 = Batch(Tomorrow, "BATCH-1");
             long b2 = Batch(Tomorrow, "BATCH-2");
@@ -159,7 +159,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J18_GenerateFlagTogglesAndIsKept()
+        public void GenerateFlagTogglesAndIsKept()
         {
             long b1 = Batch(Tomorrow, "B1");
             Batch(Tomorrow, "B2");
@@ -174,7 +174,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J19_TransactionsWithWhtAndInvoicesAreAddedEditedAndDeleted()
+        public void TransactionsWithWhtAndInvoicesAreAddedEditedAndDeleted()
         {
             long batch = Batch(Tomorrow, "B");
             long e = Txn(batch, "0105551000022", "MCL", 1000.50m, "R-E", 2, 35m, 2, 1000.50m);
@@ -228,7 +228,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J20_CsvAndExcelPaymentFilesEndInTheBatch()
+        public void CsvAndExcelPaymentFilesEndInTheBatch()
         {
             // F1: header, then 21 fields; 3 Cust. Ref, 4 WHT date, 6-9 amounts (8 = E, 9 = C), 11 WHT
             // amount, 17 vendor code, 18-19 names.
@@ -270,7 +270,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J21_ExportWritesTheS1FileAndPdfPerGeneratedBatchAndReadsBack()
+        public void ExportWritesTheS1FileAndPdfPerGeneratedBatchAndReadsBack()
         {
             long b1 = Batch(Tomorrow, "EXP-1");
             long e = Txn(b1, "0105551000011", "DCP", 1234.5m, "E-1", 1, 30m, 1, 1000m);
@@ -302,7 +302,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J21_APastValueDateIsRefusedWithItsMessage()
+        public void APastValueDateIsRefusedWithItsMessage()
         {
             long b = Batch(DateTime.Today.AddDays(-1), "OLD");
             Txn(b, "0105551000022", "MCL", 10m, "E-1");
@@ -312,7 +312,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J22_ReportListsTheBatchAndOpensWithoutError()
+        public void ReportListsTheBatchAndOpensWithoutError()
         {
             long b = Batch(Tomorrow, "REP");
             long e = Txn(b, "0105551000011", "DCP", 100m, "E-1", 1, 3m);

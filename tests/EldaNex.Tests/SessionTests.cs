@@ -6,7 +6,7 @@ using Zippy.Common;
 
 namespace EldaNex.Tests
 {
-    /// <summary>J1 log on, J2 log off, J4 change password, through frmLogin and blUSERID.</summary>
+    /// <summary>Log on, log off and change password, through frmLogin and blUSERID.</summary>
     public class SessionTests : IDisposable
     {
         readonly TestDb db = new TestDb();

@@ -12,8 +12,8 @@ using Zippy.Common;
 namespace EldaNex.Tests
 {
     /// <summary>
-    /// J3 switch corporate, J13 corporate profiles, J14 corporate accounts, J15 users and rights,
-    /// J16 assignments, through the bl calls the Setup screens make, with their arguments.
+    /// Switch corporate, corporate profiles, corporate accounts, users and rights, and
+    /// assignments, through the bl calls the Setup screens make, with their arguments.
     /// </summary>
     public class SetupTests : IDisposable
     {
@@ -78,7 +78,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J3_SwitchCorporateSetsCompanyAndDebitAccountAndSetDefaultMovesTheLogOn()
+        public void SwitchCorporateSetsCompanyAndDebitAccountAndSetDefaultMovesTheLogOn()
         {
             long comNo = AddCompany("ELDA02", "Second");
             // RecNo 2 is ELDA01's: the account must come from the user's accounts of ELDA02.
@@ -120,7 +120,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J13_CompanyIsAddedFoundEditedWithItsLogoAndDeletedWithItsAccountsAndAssignments()
+        public void CompanyIsAddedFoundEditedWithItsLogoAndDeletedWithItsAccountsAndAssignments()
         {
             byte[] logo;
             using (Bitmap bmp = new Bitmap(4, 4))
@@ -161,7 +161,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J14_AccountIsAddedFoundEditedAndDeletedWithItsAssignments()
+        public void AccountIsAddedFoundEditedAndDeletedWithItsAssignments()
         {
             Assert.False(ClassCommon.ValidSCBAccount("2222222222"));
             long recNo = AddAccount(1, "2222222228", "Second account");
@@ -205,7 +205,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J15_NewUserLogsOnWithTheGrantedMenusAndIsEditedAndDeleted()
+        public void NewUserLogsOnWithTheGrantedMenusAndIsEditedAndDeleted()
         {
             // Tools, Setup, User-ID and Switch only.
             long userNo = AddUser("CLERK1", "pw1", true, false, true, false, false, true, false, false, false, false, false, false, true);
@@ -238,7 +238,7 @@ namespace EldaNex.Tests
         }
 
         [Fact]
-        public void J16_AssignmentsFromTheThreeScreensShowInTheirListsAndWhereTheProgramReadsThem()
+        public void AssignmentsFromTheThreeScreensShowInTheirListsAndWhereTheProgramReadsThem()
         {
             long comNo = AddCompany("ELDA02", "Second");
             long recNo = AddAccount(comNo, "2222222228", "Second account");

@@ -11,7 +11,7 @@ using Xunit;
 namespace EldaNex.Tests
 {
     /// <summary>
-    /// J23-J27 Payments Status: bank return files (ClassRead3, ClassRead3Db), the three lists, the
+    /// Payments Status: bank return files (ClassRead3, ClassRead3Db), the three lists, the
     /// Excel exports, END DAY (ClassDbEndDay1) and Setup Balance (blBalanceFirst, ClassDbEndBal1).
     /// </summary>
     public class StatusTests : IDisposable

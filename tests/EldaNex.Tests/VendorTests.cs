@@ -14,7 +14,7 @@ using Xunit;
 namespace EldaNex.Tests
 {
     /// <summary>
-    /// J10 vendors (company and account level), J11 vendor import, J12 vendor export and report,
+    /// Vendors (company and account level), vendor import, vendor export and report,
     /// through the classes frmVendor, frmVendorMaster, frmProgressBar1 and frmProgressBar2 call.
     /// </summary>
     public class VendorTests : IDisposable
@@ -31,7 +31,7 @@ namespace EldaNex.Tests
             frmMain.CompanyAccLevel = false;
         }
 
-        // The account-level company of J10/J11: COMaccLevel set, the seeded account 1234567896 held
+        // The account-level company of the vendor tests: COMaccLevel set, the seeded account 1234567896 held
         // by ADMIN, and 9876543210 not.
         void AccountLevel()
         {
