@@ -552,7 +552,7 @@ namespace EldaNex
                     // delete to remove what this run wrote. DoWork passes ComAccount for
                     // strAccount, which keeps them equal on that path.
                     string ZBNKaccount = ComAccount;
-                    DateTime xx = dtB.AddDays(sv);
+                    DateTime zValuedate = dtB.AddDays(sv);
                     int intCountPayIn = 0;
                     decimal decCountPayAmountIn = 0;
                     int intCountPayBNT = 0;
@@ -611,7 +611,7 @@ namespace EldaNex
                     // ValueDate and LastupdateStatus values must compare equal to that text for a
                     // day's rows to be counted. Every query and the insert use the same format, so
                     // change them together.
-                    dlCommand.Parameters.AddWithValue("@3", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@3", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -644,7 +644,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "BNT");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -668,7 +668,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "DCP");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -692,7 +692,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "MCL");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -716,7 +716,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "PPY");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -742,7 +742,7 @@ namespace EldaNex
                     dlCommand.Parameters.Clear();
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
-                    dlCommand.Parameters.AddWithValue("@3", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@3", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -766,7 +766,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "C");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -790,7 +790,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "M");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -814,7 +814,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "P");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -838,7 +838,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "S");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -863,7 +863,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "D");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -888,7 +888,7 @@ namespace EldaNex
                     dlCommand.Parameters.Clear();
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
-                    dlCommand.Parameters.AddWithValue("@3", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@3", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -914,7 +914,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "F");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -939,7 +939,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "C");
                     dlCommand.Parameters.AddWithValue("@4", "D");
-                    dlCommand.Parameters.AddWithValue("@5", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@5", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -963,7 +963,7 @@ namespace EldaNex
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);
                     dlCommand.Parameters.AddWithValue("@3", "P");
-                    dlCommand.Parameters.AddWithValue("@4", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@4", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlAdapter = new OleDbDataAdapter();
                     dlAdapter.SelectCommand = dlCommand;
                     dtH1.Clear();
@@ -1008,7 +1008,7 @@ namespace EldaNex
                     dlCommand.Parameters.Clear();
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", ZBNKaccount);
-                    dlCommand.Parameters.AddWithValue("@3", xx.ToString("yyyy-MM-dd", frmMain.cultureERA));
+                    dlCommand.Parameters.AddWithValue("@3", zValuedate.ToString("yyyy-MM-dd", frmMain.cultureERA));
                     dlCommand.Parameters.AddWithValue("@4", intCountPayIn);
                     dlCommand.Parameters.AddWithValue("@5", decCountPayAmountIn);
                     dlCommand.Parameters.AddWithValue("@6", intCountPayBNT);

@@ -313,9 +313,8 @@ namespace EldaNex
             bolDone = false;
             try
             {
-                string vvv = "BC";
-                string zzz = vvv.ToUpper();
-                switch (zzz)
+                string strSource = "BC";
+                switch (strSource.ToUpper())
                 {
                     case "BC":
                         InsertBC(this.dsSource, this.ComCode, this.TxnDate, this.Authorizer, this.AuthDate, this.AuthStatus);
