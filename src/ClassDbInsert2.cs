@@ -402,15 +402,15 @@ namespace EldaNex
                     // The company is taken from the deposit account when a matching company
                     // account is found; otherwise the code from the source row is kept.
                     S1.Business.blCOMACCOUNT blCOMACCOUNT = new S1.Business.blCOMACCOUNT();
-                    DataTable z2 = new DataTable();
-                    z2 = blCOMACCOUNT.SelectByPkJoinCompany(m_DEPOSIT_Bank, m_DEPOSIT_Branch, m_DEPOSIT_Account);
-                    if (z2.Rows.Count > 0)
+                    DataTable dtCOMACCOUNT = new DataTable();
+                    dtCOMACCOUNT = blCOMACCOUNT.SelectByPkJoinCompany(m_DEPOSIT_Bank, m_DEPOSIT_Branch, m_DEPOSIT_Account);
+                    if (dtCOMACCOUNT.Rows.Count > 0)
                     {
-                        DataRow dd;
-                        dd = z2.Rows[0];
-                        if (dd["COMcode"] != System.DBNull.Value)
+                        DataRow drCOMACCOUNT;
+                        drCOMACCOUNT = dtCOMACCOUNT.Rows[0];
+                        if (drCOMACCOUNT["COMcode"] != System.DBNull.Value)
                         {
-                            m_ComCode = dd["COMcode"].ToString();
+                            m_ComCode = drCOMACCOUNT["COMcode"].ToString();
                         }
                     }
 
