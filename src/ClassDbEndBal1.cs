@@ -295,7 +295,7 @@ namespace EldaNex
                     }
                     if (oblDr3["OnHandTotal"] != System.DBNull.Value)
                     {
-                        intCountPayPaidOld = Convert.ToInt16(oblDr3["OnHandTotal"].ToString());
+                        intCountPayPaidOld = Convert.ToInt32(oblDr3["OnHandTotal"].ToString());
                     }
                     if (oblDr3["OnHandAmount"] != System.DBNull.Value)
                     {
@@ -303,7 +303,7 @@ namespace EldaNex
                     }
                     if (oblDr3["BalanceTotal"] != System.DBNull.Value)
                     {
-                        intCountPayPaidNew = Convert.ToInt16(oblDr3["BalanceTotal"].ToString());
+                        intCountPayPaidNew = Convert.ToInt32(oblDr3["BalanceTotal"].ToString());
                     }
                     if (oblDr3["BalanceAmount"] != System.DBNull.Value)
                     {
@@ -311,7 +311,7 @@ namespace EldaNex
                     }
                     if (oblDr3["EndingBalanceTotal"] != System.DBNull.Value)
                     {
-                        intCountPayEndBal = Convert.ToInt16(oblDr3["EndingBalanceTotal"].ToString());
+                        intCountPayEndBal = Convert.ToInt32(oblDr3["EndingBalanceTotal"].ToString());
                     }
                     if (oblDr3["EndingBalanceAmount"] != System.DBNull.Value)
                     {
@@ -377,7 +377,7 @@ namespace EldaNex
                         
                         if (oblDr9["BalanceTotal"] != System.DBNull.Value)
                         {
-                            intCountPayPaidNew = Convert.ToInt16(oblDr9["BalanceTotal"].ToString());
+                            intCountPayPaidNew = Convert.ToInt32(oblDr9["BalanceTotal"].ToString());
                         }
                         if (oblDr9["BalanceAmount"] != System.DBNull.Value)
                         {
@@ -385,7 +385,7 @@ namespace EldaNex
                         }
                         if (oblDr9["OnHandTotal"] != System.DBNull.Value)
                         {
-                            intCountPayPaidOld = Convert.ToInt16(oblDr9["OnHandTotal"].ToString());
+                            intCountPayPaidOld = Convert.ToInt32(oblDr9["OnHandTotal"].ToString());
                         }
                         if (oblDr9["OnHandAmount"] != System.DBNull.Value)
                         {
@@ -393,7 +393,7 @@ namespace EldaNex
                         }
                         if (oblDr9["EndingBalanceTotal"] != System.DBNull.Value)
                         {
-                            intCountPayEndBal = Convert.ToInt16(oblDr9["EndingBalanceTotal"].ToString());
+                            intCountPayEndBal = Convert.ToInt32(oblDr9["EndingBalanceTotal"].ToString());
                         }
                         if (oblDr9["EndingBalanceAmount"] != System.DBNull.Value)
                         {
@@ -474,11 +474,11 @@ namespace EldaNex
                                 // The date column is read by position as well. Index 3 must stay
                                 // the balance date for the next-day start to be right.
                                 dtB = Convert.ToDateTime(R[3]).AddDays(1);
-                                intCountPayPaidNew = Convert.ToInt16(R[24]);
+                                intCountPayPaidNew = Convert.ToInt32(R[24]);
                                 decCountPayAmountPaidNew = Convert.ToDecimal(R[25]);
-                                intCountPayPaidOld = Convert.ToInt16(R[34]);
+                                intCountPayPaidOld = Convert.ToInt32(R[34]);
                                 decCountPayAmountPaidOld = Convert.ToDecimal(R[35]);
-                                intCountPayEndBal = Convert.ToInt16(R[38]);
+                                intCountPayEndBal = Convert.ToInt32(R[38]);
                                 decCountPayAmountEndBal = Convert.ToDecimal(R[39]);
                             }
                         }
@@ -907,9 +907,9 @@ namespace EldaNex
                             }
                         }
                     }
-                    // This counts transfers whose last status changed today to anything except F,
-                    // yet it is stored in the TRFfail columns.
-                    dlCommand.CommandText = "SELECT COUNT([ID]) AS TOTAL, SUM(PaymentAmount) AS AMOUNT FROM [PaymentTracking] WHERE [ComCode] = @1 AND [DebitAccount] = @2 AND ([ProductCode] = 'BNT' OR [ProductCode] = 'DCP' OR [ProductCode] = 'MCL' OR [ProductCode] = 'PPY') AND [LastStatus] <> @3 AND [LastupdateStatus] = @4";
+                    // This counts transfers whose last status changed to F (failed) today, stored
+                    // in the TRFfail columns.
+                    dlCommand.CommandText = "SELECT COUNT([ID]) AS TOTAL, SUM(PaymentAmount) AS AMOUNT FROM [PaymentTracking] WHERE [ComCode] = @1 AND [DebitAccount] = @2 AND ([ProductCode] = 'BNT' OR [ProductCode] = 'DCP' OR [ProductCode] = 'MCL' OR [ProductCode] = 'PPY') AND [LastStatus] = @3 AND [LastupdateStatus] = @4";
                     dlCommand.Parameters.Clear();
                     dlCommand.Parameters.AddWithValue("@1", strComcode);
                     dlCommand.Parameters.AddWithValue("@2", strAccount);

@@ -315,7 +315,7 @@ namespace EldaNex
         /// <summary>
         /// Closes every day from the day after the latest saved balance up to and including
         /// dtTxndate. The start point is found in this order: a row that already exists for
-        /// dtTxndate, then the latest BalanceSheet row plus one day, then the earliest
+        /// dtTxndate plus one day, then the latest BalanceSheet row plus one day, then the earliest
         /// PaymentTracking value date. Only strComcode and dtTxndate are used from the parameters.
         /// The account comes from the ComAccount field. Returns true only after the commit. Any
         /// failure rolls back every day and rethrows.
@@ -369,9 +369,8 @@ namespace EldaNex
                 dlAdapter.Fill(dt);
 
                 bool blnDupp = false;
-                // If a row already exists for dtTxndate, its figures become the carried-in values
-                // and zBalancedate becomes dtTxndate. The later lookup is then skipped, so the day
-                // loop runs once, for dtTxndate.
+                // If a row already exists for dtTxndate, that day is closed: zBalancedate becomes
+                // the day after it and the later lookup is skipped, so no day is written again.
                 if (dt.Rows.Count > 0)
                 {
                     for (int i = 0; i <= dt.Rows.Count - 1; i++)
@@ -384,13 +383,11 @@ namespace EldaNex
                         }
                         if (dr["BalanceDate"] != DBNull.Value)
                         {
-                            zBalancedate = Convert.ToDateTime(dr["BalanceDate"].ToString());
+                            zBalancedate = Convert.ToDateTime(dr["BalanceDate"].ToString()).AddDays(1);
                         }
                         if (dr["BalanceTotal"] != DBNull.Value)
                         {
-                            // Convert.ToInt16 throws OverflowException above 32767. That exception
-                            // rolls back the whole run.
-                            zBalancetotal = Convert.ToInt16(dr["BalanceTotal"].ToString());
+                            zBalancetotal = Convert.ToInt32(dr["BalanceTotal"].ToString());
                         }
                         if (dr["BalanceAmount"] != DBNull.Value)
                         {
@@ -398,7 +395,7 @@ namespace EldaNex
                         }
                         if (dr["OnHandTotal"] != DBNull.Value)
                         {
-                            zOnhandtotal = Convert.ToInt16(dr["OnHandTotal"].ToString());
+                            zOnhandtotal = Convert.ToInt32(dr["OnHandTotal"].ToString());
                         }
                         if (dr["OnHandAmount"] != DBNull.Value)
                         {
@@ -406,7 +403,7 @@ namespace EldaNex
                         }
                         if (dr["EndingBalanceTotal"] != DBNull.Value)
                         {
-                            zEndingtotal = Convert.ToInt16(dr["EndingBalanceTotal"].ToString());
+                            zEndingtotal = Convert.ToInt32(dr["EndingBalanceTotal"].ToString());
                         }
                         if (dr["EndingBalanceAmount"] != DBNull.Value)
                         {
@@ -469,11 +466,11 @@ namespace EldaNex
                                 // the day after the newest saved balance. Example: a latest
                                 // balance dated the 9th means the loop starts on the 10th.
                                 zBalancedate = Convert.ToDateTime(dr[3]).AddDays(1);
-                                zBalancetotal = Convert.ToInt16(dr[24]);
+                                zBalancetotal = Convert.ToInt32(dr[24]);
                                 zBalanceamount = Convert.ToDecimal(dr[25]);
-                                zOnhandtotal = Convert.ToInt16(dr[34]);
+                                zOnhandtotal = Convert.ToInt32(dr[34]);
                                 zOnhandamount = Convert.ToDecimal(dr[35]);
-                                zEndingtotal = Convert.ToInt16(dr[38]);
+                                zEndingtotal = Convert.ToInt32(dr[38]);
                                 zEndingamount = Convert.ToDecimal(dr[39]);
                             }
                         }
@@ -484,9 +481,10 @@ namespace EldaNex
                 denominator = 0;
                 // This count includes both end dates. Example: start on the 10th with dtTxndate on
                 // the 14th gives (14 - 10) + 1 = 5 days and 5 inserted rows. If dtTxndate is
-                // earlier than the start, the count is 0 or less, no rows are written, and the
-                // empty transaction still commits.
-                denominator = (dtTxndate - zBalancedate).Days + 1;
+                // earlier than the start, or no start was found (no saved balance and no tracked
+                // payment), the count is 0, no rows are written, and the empty transaction still
+                // commits.
+                denominator = zBalancedate == DateTime.MinValue ? 0 : Math.Max((dtTxndate - zBalancedate).Days + 1, 0);
                 int day = 0;
                 bgwork.ReportProgress(day);
                 for (day = 0; day < denominator; day++)
@@ -848,9 +846,9 @@ namespace EldaNex
                     }
 
                     tBF.Clear();
-                    // Covers the four non-cheque products whose status changed on this day to
-                    // anything other than F.
-                    oCommand.CommandText = "SELECT COUNT([ID]) AS TOTAL, SUM(PaymentAmount) AS AMOUNT FROM [PaymentTracking] WHERE [ComCode] = @1 AND [DebitAccount] = @2 AND ([ProductCode] = 'BNT' OR [ProductCode] = 'DCP' OR [ProductCode] = 'MCL' OR [ProductCode] = 'PPY') AND [LastStatus] <> @3 AND [LastupdateStatus] = @4";
+                    // Covers the four non-cheque products whose status changed to F (failed) on
+                    // this day.
+                    oCommand.CommandText = "SELECT COUNT([ID]) AS TOTAL, SUM(PaymentAmount) AS AMOUNT FROM [PaymentTracking] WHERE [ComCode] = @1 AND [DebitAccount] = @2 AND ([ProductCode] = 'BNT' OR [ProductCode] = 'DCP' OR [ProductCode] = 'MCL' OR [ProductCode] = 'PPY') AND [LastStatus] = @3 AND [LastupdateStatus] = @4";
                     oCommand.Parameters.Clear();
                     oCommand.Parameters.AddWithValue("@1", strComcode);
                     oCommand.Parameters.AddWithValue("@2", strComaccount);

@@ -113,7 +113,7 @@ namespace EldaNex
                         }
                         if (dr["OnHandTotal"] != System.DBNull.Value)
                         {
-                            txtOnHandTotal.Text = System.Convert.ToInt16(dr["OnHandTotal"]).ToString("#,##0");
+                            txtOnHandTotal.Text = System.Convert.ToInt32(dr["OnHandTotal"]).ToString("#,##0");
                         }
                         if (dr["OnHandAmount"] != System.DBNull.Value)
                         {
@@ -122,7 +122,7 @@ namespace EldaNex
                         }
                         if (dr["BalanceTotal"] != System.DBNull.Value)
                         {
-                            txtBalTotal.Text = System.Convert.ToInt16(dr["BalanceTotal"]).ToString("#,##0");
+                            txtBalTotal.Text = System.Convert.ToInt32(dr["BalanceTotal"]).ToString("#,##0");
                         }
                         if (dr["BalanceAmount"] != System.DBNull.Value)
                         {
@@ -130,7 +130,7 @@ namespace EldaNex
                         }
                         if (dr["EndingBalanceTotal"] != System.DBNull.Value)
                         {
-                            txtEndBalTotal.Text = System.Convert.ToInt16(dr["EndingBalanceTotal"]).ToString("#,##0");
+                            txtEndBalTotal.Text = System.Convert.ToInt32(dr["EndingBalanceTotal"]).ToString("#,##0");
                         }
                         if (dr["EndingBalanceAmount"] != System.DBNull.Value)
                         {
@@ -223,16 +223,15 @@ namespace EldaNex
 
             try
             {
-                // Int16.Parse accepts only -32,768 to 32,767, so a total such as "40,000" throws
-                // OverflowException. These parses run inside the try block, so a bad figure shows
-                // the message box below and nothing is saved.
-                intOnHandTot = Int16.Parse(txtOnHandTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                // These parses run inside the try block, so a figure that can't be read shows the
+                // message box below and nothing is saved.
+                intOnHandTot = Int32.Parse(txtOnHandTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
                 decOnHandAmt = System.Convert.ToDecimal(txtOnHandAmount.Text);
 
-                intBalTot = Int16.Parse(txtBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                intBalTot = Int32.Parse(txtBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
                 decBalAmt = System.Convert.ToDecimal(txtBalAmount.Text);
 
-                intEndBalTot = Int16.Parse(txtEndBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
+                intEndBalTot = Int32.Parse(txtEndBalTotal.Text, NumberStyles.Integer | NumberStyles.AllowThousands);
                 decEndBalAmt = System.Convert.ToDecimal(txtEndBalAmount.Text);
 
                 S1.Business.blBalanceFirst dbBalanceFirst = new S1.Business.blBalanceFirst();

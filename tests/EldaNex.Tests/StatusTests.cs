@@ -251,22 +251,27 @@ namespace EldaNex.Tests
             Seed();
             Assert.False(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
             Assert.True(EndDay(new DateTime(2026, 1, 6)));
-            Assert.Equal("2026-01-05 3/3500 2/3000 1/2000 1/1000 0/0 1/500 1/500 0/0 0/0 0/0 0/0\n"
-                + "2026-01-06 2/1000 1/300 0/0 0/0 1/300 1/700 1/700 1/500 1/500 1/700 0/0",
+            Assert.Equal("2026-01-05 3/3500 0/0 1/2000 1/1000 0/0 1/500 1/500 0/0 0/0 0/0 0/0\n"
+                + "2026-01-06 2/1000 0/0 0/0 0/0 1/300 1/700 1/700 1/500 1/500 1/700 0/0",
                 Sheet(Acc, "Pay", "TRFfail", "BNT", "DCP", "MCL", "CHQ", "CHQc", "Delivery", "CountPaid", "Paid", "CHQreject"));
             Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
-            // Nothing came in after the 6th: a second END DAY is refused.
+            // Nothing came in after the 6th: a second END DAY is refused, and run anyway it
+            // writes the closed 6th no second time.
             Assert.True(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
+            Assert.True(EndDay(new DateTime(2026, 1, 6)));
+            Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
 
             // A status of the 7th unlocks it, and END DAY closes just the 7th, going on from the
             // stored last day with its balances. Its M cheque counts as delivered, although no
-            // item reached D that day.
+            // item reached D that day, and its failed transfer as TRF fail.
             db.Sql(@"INSERT INTO PaymentStatus (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, DeliveryMode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'DDP', 'M', 40, 'P', '2026-01-07 10:00:00');
-                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'P', '2026-01-07 10:00:00');");
+                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'S6', '2026-01-07', 'P', '2026-01-07 10:00:00');
+                INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, ProductCode, PaymentAmount, LastStatus, LastupdateStatus) VALUES ('ELDA01', '1234567896', 'T7', '2026-01-07', 'BNT', 60, 'F', '2026-01-07');");
             Assert.False(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
             Assert.True(EndDay(new DateTime(2026, 1, 7)));
             Assert.Equal("2026-01-05 1/500 1/500 1/500\n2026-01-06 2/1200 1/700 1/500\n2026-01-07 2/1200 1/700 2/540", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
             Assert.EndsWith("2026-01-07 1/40", Sheet(Acc, "Delivery"));
+            Assert.EndsWith("2026-01-07 1/60", Sheet(Acc, "TRFfail"));
             Assert.True(new blBalanceSheet().CheckLock("ELDA01", Acc, new DateTime(2026, 1, 5)));
 
             // The lock is judged on the account chosen on the screen: 9999999999's log begins on
@@ -275,6 +280,20 @@ namespace EldaNex.Tests
             Assert.True(EndDay(new DateTime(2026, 1, 5), "9999999999"));
             Assert.Equal("2026-01-05 1/9000", Sheet("9999999999", "DCP"));
             Assert.True(new blBalanceSheet().CheckLock("ELDA01", "9999999999", new DateTime(2026, 1, 5)));
+
+            // A date before the next day to close writes nothing, and the progress bar gets an
+            // empty range.
+            ClassDbEndDay1 early = Worker(new ClassDbEndDay1 { ComAccount = "9999999999" });
+            Assert.True(early.TransEND_DAY("ELDA01", new DateTime(2026, 1, 1), "ADMIN", DateTime.Now, "A"));
+            Application.DoEvents();
+            Application.DoEvents();
+            Assert.Equal(0, early.senderProgressBar.Maximum);
+
+            // Running totals past 32,767 are carried into the next day.
+            db.Sql("UPDATE BalanceSheet SET BalanceTotal = 40000, OnHandTotal = 40001, EndingBalanceTotal = 40002 WHERE DebitAccount = '9999999999';"
+                + "INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '9999999999', 'X2', '2026-01-06', 'S', '2026-01-06');");
+            Assert.True(EndDay(new DateTime(2026, 1, 6), "9999999999"));
+            Assert.EndsWith("2026-01-06 40000/0 40001/0 40002/0", Sheet("9999999999", "Balance", "OnHand", "EndingBalance"));
         }
 
         [Fact]
@@ -287,13 +306,19 @@ namespace EldaNex.Tests
             var bf = new blBalanceFirst();
             Assert.True(bf.Insert("ELDA01", Acc, new DateTime(2026, 1, 4, 15, 0, 0), 1, 100m, 1, 100m, 1, 100m));
             long id = Convert.ToInt64(((_blBalanceFirst)bf).SelectByPk("ELDA01", Acc).Rows[0]["ID"]);
-            Assert.True(bf.UpdateByPk(id, "ELDA01", Acc, new DateTime(2026, 1, 4), 2, 200m, 3, 300.25m, 4, 400m));
+            Assert.True(bf.UpdateByPk(id, "ELDA01", Acc, new DateTime(2026, 1, 4), 40002, 200m, 40003, 300.25m, 40004, 400m));
             DataRow first = ((_blBalanceFirst)bf).SelectByPk("ELDA01", Acc).Rows[0];
-            Assert.Equal("2026-01-04|3|300.25", ((DateTime)first["BalanceDate"]).ToString("yyyy-MM-dd") + "|" + first["BalanceTotal"] + "|" + first["BalanceAmount"]);
+            Assert.Equal("2026-01-04|40003|300.25", ((DateTime)first["BalanceDate"]).ToString("yyyy-MM-dd") + "|" + first["BalanceTotal"] + "|" + first["BalanceAmount"]);
+            using (frmBal1st f = new frmBal1st { strComcode = "ELDA01", strAccount = Acc })
+            {
+                Assert.Null(MasterDataTests.Shown(f.Show));
+                Assert.Equal("40,003", ((TextBox)typeof(frmBal1st).GetField("txtBalTotal", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Text);
+            }
 
             ClassDbEndBal1 endBal = Worker(new ClassDbEndBal1 { ComAccount = Acc });
             Assert.True(endBal.TransEND_BAL("ELDA01", Acc, new DateTime(2026, 1, 4), new DateTime(2026, 1, 5), "ADMIN", DateTime.Now, "A"));
-            Assert.Equal("2026-01-05 4/800.25 3/700 5/900\n2026-01-06 5/1500.25 3/900 5/900", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            Assert.Equal("2026-01-05 40004/800.25 40003/700 40005/900\n2026-01-06 40005/1500.25 40003/900 40005/900", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
+            Assert.Equal("2026-01-05 0/0\n2026-01-06 0/0", Sheet(Acc, "TRFfail"));
             Assert.Equal("2026-01-05 9/90", Sheet("9999999999", "Balance"));
         }
 
