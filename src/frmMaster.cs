@@ -603,12 +603,14 @@ namespace EldaNex
                 btnAdd.Enabled = true;
                 btnEdit.Enabled = true;
                 btnDel.Enabled = true;
+                btnAssign.Enabled = true;
             }
             else
             {
                 btnAdd.Enabled = true;
                 btnEdit.Enabled = false;
                 btnDel.Enabled = false;
+                btnAssign.Enabled = false;
             }
         }
 

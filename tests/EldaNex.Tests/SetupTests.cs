@@ -246,6 +246,16 @@ namespace EldaNex.Tests
             blCOMUSERID cu = new blCOMUSERID();
             blCOMACCOUNTUSERID cau = new blCOMACCOUNTUSERID();
 
+            // A search that finds no one leaves ASSIGNED off, as EDIT and DEL.
+            using (frmMaster m = new frmMaster { MasterName = "USER-ID" })
+            {
+                Assert.Null(MasterDataTests.Shown(m.Show));
+                Assert.True(Field<Button>(m, "btnAssign").Enabled);
+                Field<TextBox>(m, "txtSearch").Text = "nobody";
+                Assert.Null(MasterDataTests.Shown(() => typeof(frmMaster).GetMethod("gridDisplay", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m, null)));
+                Assert.False(Field<Button>(m, "btnAssign").Enabled);
+            }
+
             // USER-ID screen: companies to a user, ELDA02 primary.
             Assert.Equal("ELDA01,ELDA02", Column(cu.SelectByPkUserno_Left(userNo), "COMcode"));
             Assert.True(cu.TransInsertPkUserno(userNo, Assigned(comNo, 1, comNo)));
