@@ -610,7 +610,8 @@ namespace EldaNex
 		#region [ ValidateSession ]
 		/// <summary>
 		/// The session is valid only when the terminal and session-id stored for the user match the
-		/// ones held in memory. If no row is found, both stored values count as empty strings.
+		/// ones held in memory. If no row is found, both stored values count as empty strings. A
+		/// read that fails shows its error and counts as valid.
 		/// </summary>
 		private bool ValidateSession()
 		{
@@ -660,6 +661,8 @@ namespace EldaNex
 			catch (Exception ex) 
 			{ 
 				MessageBox.Show(ex.Message,"Error on "+this.Text,MessageBoxButtons.OK,MessageBoxIcon.Error); 
+				// A read that failed is no second log-on: the next activation checks again.
+				ret = true;
 			}
 			return ret;
 		}
