@@ -390,14 +390,23 @@ namespace EldaNex
                     
                     // The payment header is inserted before its children because the child inserts
                     // need the returned DOCUMENTREF. If a child insert throws after this, the
-                    // header is already written and the row is still reported as failed.
+                    // header is deleted again with any lines saved, and the row is reported as
+                    // failed.
                     DOCUMENTREF = blpaytxns.Insert(QLF, VENDORTAXID, VENDORNAME, VENDORADDRESS, VENDORPATTERN, VENDORITEM1DES, VENDORITEM2DES, VENDORITEM3DES, VENDORITEM4DES, VENDORACCNO, STOPTAXSTATUS, STOPTAXDATE, TAXCODE, TAXDOCNO, TAXDOCREF, TAXREFDATE, 
                         TAXBOOKNO, TAXINVNO, TAXPVNO, TAXVOIDDOCNO, PAYMENTTYPEDESCRIPTION, TAXVOIDREASON, TAXVOIDDATE, TAXCAUSEOTHER, TAXCONDITIONDESC1, TAXCONDITIONDESC2, TAXCONDITIONDESC3, TAXTOTALVALUE, FLAG40, FLAG40PRICE, TAXPERCENT, TAXPERPRICE, TAXCCODE, 
                         TAXCCODE2, TAXCCODE3, TAXREALCCODE, TAXREMARK, TAXRECEIPTNO, FLAG40PRICEDESC, COMPAY, COMPANYADDRESS, docDate, docType, LASTACCESSERID, LASTACCESSTIME, LASTSTATUS, CANCELEDUSER, CANCELEDTIME, CANCELEDREASON, empCode, true);
 
+                    try
+                    {
                         blpaywhts.Trans_Insert_Update_Delete(DOCUMENTREF, newDT);
                     
                         blpayinvs.Trans_Insert_Update_Delete(DOCUMENTREF, newDT2);
+                    }
+                    catch
+                    {
+                        blpaytxns.TransDeleteByIxTxnno(DOCUMENTREF);
+                        throw;
+                    }
 
                     
 

@@ -2042,16 +2042,16 @@ namespace EldaNex
             int ff = System.Convert.ToInt16(strHHmmssff.Substring(6, 2));
             TimeSpan temp = new TimeSpan(hh, mm, ss, ff);
 
-            // The lower-cased reference only needs to be a prefix of a pattern to match it. Later
-            // checks win, so "yyyy" matches both case 5 and case 6 and ends up as 6.
-            if (("ddmmyyyy".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 1; }//ddmmyyyy
-            if (("ddyyyymm".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 2; }//ddyyyymm
-            if (("mmddyyyy".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 3; }//mmddyyyy
-            if (("mmyyyydd".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 4; }//mmyyyydd
-            if (("yyyymmdd".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 5; }//yyyymmdd
-            if (("yyyyddmm".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 6; }//yyyyddmm
-            if (("mmddhhmmssff".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 7; }//mmddhhmmssff
-            if (("yymmddhhmmss".IndexOf(strRefFormat.ToLower()) == 0)) { iCase = 8; }//yymmddhhmmss
+            // A pattern matches when the lower-cased reference holds it. Later checks win, so a
+            // reference holding both "yyyymmdd" and "yymmddhhmmss" ends up as case 8.
+            if ((strRefFormat.ToLower().IndexOf("ddmmyyyy") >= 0)) { iCase = 1; }//ddmmyyyy
+            if ((strRefFormat.ToLower().IndexOf("ddyyyymm") >= 0)) { iCase = 2; }//ddyyyymm
+            if ((strRefFormat.ToLower().IndexOf("mmddyyyy") >= 0)) { iCase = 3; }//mmddyyyy
+            if ((strRefFormat.ToLower().IndexOf("mmyyyydd") >= 0)) { iCase = 4; }//mmyyyydd
+            if ((strRefFormat.ToLower().IndexOf("yyyymmdd") >= 0)) { iCase = 5; }//yyyymmdd
+            if ((strRefFormat.ToLower().IndexOf("yyyyddmm") >= 0)) { iCase = 6; }//yyyyddmm
+            if ((strRefFormat.ToLower().IndexOf("mmddhhmmssff") >= 0)) { iCase = 7; }//mmddhhmmssff
+            if ((strRefFormat.ToLower().IndexOf("yymmddhhmmss") >= 0)) { iCase = 8; }//yymmddhhmmss
 
             switch (iCase)
             {

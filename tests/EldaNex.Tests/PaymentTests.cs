@@ -100,14 +100,14 @@ namespace EldaNex.Tests
         }
 
         // frmProgressBar2 PAYMENT: OK reads the file into TXN/WHT/INV, SAVE inserts them.
-        static void Import<T>(T reader, string file, long batch)
+        static void Import<T>(T reader, string file, long batch, bool saved = true)
         {
             DataSet ds = new DataSet();
             Worker(reader, "strExtension", "PAYMENT", "SourceFile", file, "strEncodingRead", "TIS-620", "dsSource", ds, "Key1", batch.ToString(), "Key2", Acc);
             Assert.True((bool)Call(reader, "ReadFILE"));
             ClassDbInsertP2 save = Worker(new ClassDbInsertP2(), "dsSource", ds);
             Call(save, "InsertDB", ds);
-            Assert.True(save.bolDone);
+            Assert.Equal(saved, save.bolDone);
         }
 
         // frmPayments Export -> frmProgressBar3 S1_PAYMENT; returns the files written.
@@ -267,6 +267,12 @@ namespace EldaNex.Tests
             Assert.Equal("DCP|0105551000011|0105551000011|บริษัท สยามพาณิชย์ จำกัด|014|1112223338||||990.00|XLS-1|1|10.00|0|0.00|E|6:10.00:1000.00|\n" +
                 "MCL|0105551000022|0105551000022|บริษัท กรุงเทพค้าส่ง จำกัด|002|2223334445||||485.00|XLS-2|2|15.00|0|0.00|E|6:6.00:200.00,6:9.00:300.00|",
                 Payments(b2));
+
+            // WHT lines that the database refuses fail their rows, and take their payments out again.
+            db.Sql("CREATE TRIGGER NoWht BEFORE INSERT ON PAYWHT BEGIN SELECT RAISE(ABORT, 'refused'); END;");
+            long b3 = Batch(Tomorrow, "XLS-FAIL");
+            Import(new ClassRead2xls(), xls, b3, false);
+            Assert.Equal("", Payments(b3));
         }
 
         [Fact]
@@ -333,7 +339,8 @@ namespace EldaNex.Tests
         [Fact]
         public void S1FileHasTheRecordLayoutAndItsSha1Line()
         {
-            long b = Batch(Tomorrow, "LAYOUT");
+            long b = Batch(Tomorrow, "LAYOUT-YYYYMMDD");
+            db.Sql("UPDATE PAYBATCH SET CustRef = '' WHERE BatchNo = " + b);
             long e = Txn(b, "0105551000022", "MCL", 1234.5m, "E-1", 1, 30m, 1, 1000m);
             new blPAYWHT().Trans_Insert_Update_Delete(e, Lines("WHT", new object[] { 1, 0, 0, 30m, "2", "Fees", 3m, 1000m, "ADD" }));
             new blPAYINV().Trans_Insert_Update_Delete(e, Lines("INV", new object[] { 1, 0, 0, "INV-9", 1000m, new DateTime(2026, 2, 3), "Goods", "PO-9", 70m, 30m, "T", "ADD" }));
@@ -347,8 +354,8 @@ namespace EldaNex.Tests
 
             string[] l = body.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(new[] { "001", "002", "003", "004", "005", "006", "999" }, l.Select(x => x.Substring(0, 3)).ToArray());
-            Assert.Equal("ELDA01      ", l[0].Substring(3, 12));
-            Assert.Equal("BCM" + "LAYOUT".PadRight(32), l[0].Substring(61, 35));
+            Assert.Equal("ELDA01      " + new string(' ', 32), l[0].Substring(3, 44));
+            Assert.Equal("BCM" + ("layout-" + Tomorrow.ToString("yyyyMMdd", CultureInfo.InvariantCulture)).PadRight(32), l[0].Substring(61, 35));
             Assert.Equal("MCL" + Tomorrow.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + Acc.PadRight(25), l[1].Substring(3, 36));
             Assert.Equal("THB" + "1234500".PadLeft(16, '0') + "00000001" + "000001", l[1].Substring(45, 33));
             Assert.Equal("000001" + "2223334445".PadRight(25) + "1234500".PadLeft(16, '0') + "THB00000001", l[2].Substring(3, 58));
