@@ -540,9 +540,9 @@ namespace EldaNex
                 // ValueDate of 10 Jan gives dtTxndate 9 Jan. A latest LastupdateStatus of 21 Jan
                 // gives an end of 20 Jan. That makes (20 − 9) + 1 = 12 days, 10 Jan to 21 Jan,
                 // because each day is dtB plus sv with dtB at 10 Jan. If the end falls before
-                // dtTxndate, this is zero or negative: the loop never runs and the commit keeps
-                // only the delete.
-                this.denominator = (dtEnddate - dtTxndate).Days + 1;
+                // dtTxndate, this is zero: the loop never runs and the commit keeps only the
+                // delete.
+                this.denominator = Math.Max((dtEnddate - dtTxndate).Days + 1, 0);
                 int sv = 0;
                 bgwork.ReportProgress(sv);
                 for (sv = 0; sv < denominator; sv++)

@@ -319,6 +319,15 @@ namespace EldaNex.Tests
             Assert.True(endBal.TransEND_BAL("ELDA01", Acc, new DateTime(2026, 1, 4), new DateTime(2026, 1, 5), "ADMIN", DateTime.Now, "A"));
             Assert.Equal("2026-01-05 40004/800.25 40003/700 40005/900\n2026-01-06 40005/1500.25 40003/900 40005/900", Sheet(Acc, "Balance", "OnHand", "EndingBalance"));
             Assert.Equal("2026-01-05 0/0\n2026-01-06 0/0", Sheet(Acc, "TRFfail"));
+
+            // A payment whose status came before its value date leaves no day to rebuild, and the
+            // progress bar an empty range.
+            db.Sql("INSERT INTO PaymentTracking (COMcode, DebitAccount, CustomerRef, ValueDate, LastStatus, LastupdateStatus) VALUES ('ELDA01', '8888888888', 'R1', '2026-01-10', 'R', '2026-01-07');");
+            ClassDbEndBal1 early = Worker(new ClassDbEndBal1 { ComAccount = "8888888888" });
+            Assert.True(early.TransEND_BAL("ELDA01", "8888888888", new DateTime(2026, 1, 4), new DateTime(2026, 1, 5), "ADMIN", DateTime.Now, "A"));
+            Application.DoEvents();
+            Application.DoEvents();
+            Assert.Equal(0, early.senderProgressBar.Maximum);
             Assert.Equal("2026-01-05 9/90", Sheet("9999999999", "Balance"));
         }
 
